@@ -1,0 +1,13 @@
+using Refit;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace Bridania.Revit.Api.Integration
+{
+    public interface IIgnoredFamilyApi
+    {
+        [Get("/api/ignored-families/names")]
+        Task<IEnumerable<string>> GetNamesAsync(
+            [Authorize(Schemes = "Bearer")] string token);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Bridania.Revit.Dto.Addin
+{
+    public sealed class LevelDto
+    {
+        public int Id { get; set; }
+
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Bridania.Revit.Dto
+{
+    public enum BimContentStatus
+    {
+        UnPublished = 0,
+
+        Published = 1,
+
+        Deleted = 2
+    }
+}

@@ -1,0 +1,11 @@
+namespace Bridania.Revit.Dto
+{
+    public enum MirrorOption
+    {
+        None,
+
+        Bend,
+
+        Tee,
+    }
+}

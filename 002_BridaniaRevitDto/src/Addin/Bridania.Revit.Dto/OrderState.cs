@@ -1,0 +1,9 @@
+namespace Bridania.Revit.Dto
+{
+    public enum OrderState
+    {
+        Order = 0,
+
+        UseInStock = 1
+    }
+}

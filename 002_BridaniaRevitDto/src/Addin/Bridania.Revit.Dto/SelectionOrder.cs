@@ -1,0 +1,9 @@
+namespace Bridania.Revit.Dto
+{
+    public enum SelectionOrder
+    {
+        BrandMcModel,
+
+        McModelBrand,
+    }
+}

@@ -1,0 +1,11 @@
+namespace Bridania.Revit.Dto
+{
+    public enum SystemFamilyType
+    {
+        Undefined = 0,
+        Pipe,
+        FlexPipe,
+        Duct,
+        FlexDuct,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Bridania.Revit.Dto
+{
+    public sealed class ConnectorDimensionalSketchDto
+    {
+        public int GenericConnectorId { get; set; }
+        public byte[] DimensionalSketch { get; set; }
+    }
+}

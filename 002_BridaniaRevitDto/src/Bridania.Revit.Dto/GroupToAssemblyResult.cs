@@ -1,0 +1,8 @@
+namespace Bridania.Revit.Dto
+{
+    public sealed class GroupToAssemblyResult
+    {
+        public ResultStatus ResultStatus { get; set; }
+        public string GroupName { get; set; }
+    }
+}

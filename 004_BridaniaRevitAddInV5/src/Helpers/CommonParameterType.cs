@@ -1,0 +1,8 @@
+namespace Bridania.Revit.AddIn.V5.Helpers;
+
+public enum CommonParameterType
+{
+    Text,
+    Double,
+    Airflow
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using Autodesk.Revit.UI;
+using Bridania.Revit.AddIn.V5.Helpers;
+
+namespace Bridania.Revit.AddIn.V5.Windows
+{
+    [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
+    public partial class UniqueIdSearchWindow : Window
+    {
+        private UIApplication uIApplication;
+
+        public UniqueIdSearchWindow(UIApplication uIApplication)
+        {
+            this.uIApplication = uIApplication;
+            InitializeComponent();
+        }
+
+        private void ShowButtonClick(object sender, RoutedEventArgs e)
+        {
+            var splitted = uniqueIdTextBox.Text.Trim().Split(Convert.ToChar(";"));
+            ElementHelper.SelectAndShowByUniqueIds(uIApplication.ActiveUIDocument, splitted, false);
+        }
+
+        private void OkButtonClick(object sender, RoutedEventArgs e)
+        {
+            var splitted = uniqueIdTextBox.Text.Trim().Split(Convert.ToChar(";"));
+            ElementHelper.SelectByUniqueIds(uIApplication.ActiveUIDocument, splitted);
+            Close();
+        }
+
+        private void CancelButtonClick(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+    }
+}
