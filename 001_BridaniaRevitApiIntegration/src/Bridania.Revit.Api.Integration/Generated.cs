@@ -19,7 +19,7 @@ namespace Refit.Implementation
     [global::Bridania.Revit.Api.IntegrationRefitInternalGenerated.Preserve]
     [Obfuscation(Exclude = true)]
     [EditorBrowsable(EditorBrowsableState.Never)]
-    static partial class Generated
+    static partial class GeneratedBridania_Revit_Api_Integration
     {
         [ExcludeFromCodeCoverage]
         [DebuggerNonUserCode]

@@ -8,6 +8,6 @@ namespace Bridania.Revit.Api.Integration
     public interface IDefaultParametersApi
     {
         [Get("/api/defaultparameters")]
-        Task<IEnumerable<DefaultParameterDto>> Get([Authorize(Schemes = "Bearer")] string token);
+        Task<IEnumerable<DefaultParameterDto>> Get([Authorize("Bearer")] string token);
     }
 }

@@ -8,6 +8,6 @@ namespace Bridania.Revit.Api.Integration
     {
         [Get("/api/ignored-families/names")]
         Task<IEnumerable<string>> GetNamesAsync(
-            [Authorize(Schemes = "Bearer")] string token);
+            [Authorize("Bearer")] string token);
     }
 }

@@ -13,7 +13,7 @@ namespace Refit.Implementation
     using Bridania.Revit.AddIn.V5.Services;
     using BridaniaFamily.Microservice.Integration.Models.Notification;
 
-    internal static partial class Generated
+    internal static partial class GeneratedBridania_Revit_Api_Integration
     {
     partial class BridaniaRevitApiIntegrationIFavoriteListApi : Bridania.Revit.Api.Integration.IFavoriteListApi
     {
@@ -711,7 +711,7 @@ namespace Refit.Implementation
     [global::System.Reflection.Obfuscation(Exclude=true, ApplyToMembers=true)]
     [Bridania.Revit.Api.IntegrationRefitInternalGenerated.Preserve]
     [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-    private partial class MitaDorServicesIPluginService : Bridania.Revit.AddIn.V5.Services.IPluginService
+    private partial class BridaniaRevitAddInV5ServicesIPluginService : Bridania.Revit.AddIn.V5.Services.IPluginService
     {
         
         /// <inheritdoc />
@@ -719,7 +719,7 @@ namespace Refit.Implementation
         readonly IRequestBuilder requestBuilder;
         
         /// <inheritdoc />
-        public MitaDorServicesIPluginService(HttpClient client, IRequestBuilder requestBuilder)
+        public BridaniaRevitAddInV5ServicesIPluginService(HttpClient client, IRequestBuilder requestBuilder)
         {
             Client = client;
             this.requestBuilder = requestBuilder;

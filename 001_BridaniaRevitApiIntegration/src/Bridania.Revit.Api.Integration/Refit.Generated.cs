@@ -7,7 +7,7 @@ namespace Refit.Implementation
     using System.Text.Json;
     using Refit;
 
-    partial class Generated
+    partial class GeneratedBridania_Revit_Api_Integration
     {
         partial class BridaniaRevitApiIntegrationIBimContentApi : global::Bridania.Revit.Api.Integration.IBimContentApi
         {
@@ -454,7 +454,6 @@ namespace Refit.Implementation
             [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
             [global::System.Diagnostics.DebuggerNonUserCode]
             [global::Bridania.Revit.Api.IntegrationRefitInternalGenerated.Preserve]
-            [global::System.Reflection.Obfuscation(Exclude=true)]
             [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
             public BridaniaRevitApiIntegrationIBimContentNotificationApi(HttpClient client, IRequestBuilder requestBuilder)
             {
@@ -672,7 +671,6 @@ namespace Refit.Implementation
             [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
             [global::System.Diagnostics.DebuggerNonUserCode]
             [global::Bridania.Revit.Api.IntegrationRefitInternalGenerated.Preserve]
-            [global::System.Reflection.Obfuscation(Exclude=true)]
             [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
             public BridaniaRevitApiIntegrationIBomArticleApi(HttpClient client, IRequestBuilder requestBuilder)
             {

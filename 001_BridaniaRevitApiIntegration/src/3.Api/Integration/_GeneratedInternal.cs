@@ -3,9 +3,9 @@
 
 namespace Refit.Implementation
 {
-    internal static partial class Generated
+    internal static partial class GeneratedBridania_Revit_Api_Integration
     {
-        private partial class MitaDorServicesIPluginService : Bridania.Revit.AddIn.V5.Services.IPluginService
+        private partial class BridaniaRevitAddInV5ServicesIPluginService : Bridania.Revit.AddIn.V5.Services.IPluginService
         {
             async global::System.Threading.Tasks.Task<global::Bridania.Revit.Dto.PluginVersionInfoDto> global::Bridania.Revit.AddIn.V5.Services.IPluginService.CheckVersion(global::Bridania.Revit.Dto.PluginEnvironmentDto pluginEnvironment)
             {

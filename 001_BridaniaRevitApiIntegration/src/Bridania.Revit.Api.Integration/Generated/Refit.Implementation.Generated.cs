@@ -7,7 +7,7 @@ namespace Refit.Implementation
     using System;
     using Bridania.Revit.Api.Integration;
 
-    partial class Generated
+    partial class GeneratedBridania_Revit_Api_Integration
     {
     partial class BridaniaRevitApiIntegrationIBomAssemblyTypeApi : global::Bridania.Revit.Api.Integration.IBomAssemblyTypeApi
     {

@@ -12,7 +12,7 @@ namespace Refit.Implementation
     using System.Net.Http.Headers;
     using System.Runtime.CompilerServices;
 
-    internal static partial class Generated
+    internal static partial class GeneratedBridania_Revit_Api_Integration
     {
         /// <inheritdoc />
         #pragma warning disable

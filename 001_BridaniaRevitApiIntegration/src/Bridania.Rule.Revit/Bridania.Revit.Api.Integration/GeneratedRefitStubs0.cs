@@ -18,7 +18,7 @@ using Bridania.Revit.Dto.Addin;
 #pragma warning disable
 namespace Refit.Implementation
 {
-    static partial class Generated
+    static partial class GeneratedBridania_Revit_Api_Integration
     {
         partial class BridaniaRevitApiIntegrationITagAndScheduleApi : ITagAndScheduleApi
         {

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace Refit.Implementation
 {
-    internal static partial class Generated
+    internal static partial class GeneratedBridania_Revit_Api_Integration
     {
         partial class BridaniaRevitApiIntegrationIBomArticleApi: global::Bridania.Revit.Api.Integration.IBomArticleApi
         {
