@@ -4,6 +4,9 @@
 // "Visible in a view" (new FilteredElementCollector(document, viewId)): every element that is not an element type, view, family,
 // material, parameter element or the project information, and that either has no level or, when the view is a ViewPlan,
 // is on the plan's GenLevel (the level given to Document.Add). Elements are enumerated in id order.
+// Added with the new helpers (Revit's rules): an element owned by a view (tag, viewport, schedule instance, a sheet's title
+// block) shows only in that view, and a sheet shows only what it owns; a view associated to an assembly shows only the
+// assembly's members; a schedule's id gives the elements the schedule lists (see Schedules.cs).
 using System.Collections;
 
 namespace Autodesk.Revit.DB
@@ -21,12 +24,17 @@ namespace Autodesk.Revit.DB
         public FilteredElementCollector(Document document, ElementId viewId) : this(document)
         {
             var view = document.GetElement(viewId) as View ?? throw new ArgumentException("The view does not exist in the document.", nameof(viewId));
-            filters.Add(e => IsVisibleIn(e, view));
+            filters.Add(e => view is ViewSchedule schedule ? schedule.Lists(e) : IsVisibleIn(e, view));
         }
+
+        internal static bool IsModelContent(Element element) =>
+            element is not (ElementType or View or Family or Material or ParameterElement or ProjectInfo);
 
         private static bool IsVisibleIn(Element element, View view)
         {
-            if (element is ElementType or View or Family or Material or ParameterElement or ProjectInfo) { return false; }
+            if (element.ownerViewId != ElementId.InvalidElementId) { return element.ownerViewId == view.Id; }
+            if (!IsModelContent(element) || view is ViewSheet) { return false; }
+            if (view.associatedAssemblyInstanceId != ElementId.InvalidElementId) { return element.assemblyInstanceId == view.associatedAssemblyInstanceId; }
             if (element.levelId == ElementId.InvalidElementId) { return true; }
             return view is not ViewPlan plan || element.levelId == plan.levelId;
         }

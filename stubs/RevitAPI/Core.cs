@@ -3,6 +3,9 @@
 // XYZ(x, y, z), LocationPoint(XYZ), LocationCurve(Curve), Curve(XYZ, XYZ) (a straight segment) and ElementId.IntegerValue.
 // Enum values: BuiltInCategory uses Revit's negative ids; CategoryType, StorageType, ViewType and TransactionStatus
 // carry Revit's numbers (the few values the add-in does not name but the stand-in returns are noted there).
+// Added for the new helpers (AssemblyHelper, ScheduleHelper, LoadFamilyHelper): BuiltInCategory.OST_TitleBlocks,
+// ViewType.ThreeD/Section (Revit's numbers), AssemblyDetailViewOrientation.ElevationTop, TagMode.TM_ADDBY_CATEGORY,
+// TagOrientation.Horizontal (each the value Revit numbers 0) and Reference(Element).
 using System.Globalization;
 
 namespace Autodesk.Revit.Attributes
@@ -60,6 +63,7 @@ namespace Autodesk.Revit.DB
         OST_ProjectInformation = -2003101,
         OST_Rooms = -2000160,
         OST_Sheets = -2003100,
+        OST_TitleBlocks = -2000280,
         OST_Toposolid = -2001352,
     }
 
@@ -73,7 +77,7 @@ namespace Autodesk.Revit.DB
         RBS_PIPE_DIAMETER_PARAM = -1140221,
     }
 
-    // Revit's other values (Annotation = 2, ...) exist in Revit; here Levels, Grids and Sheets carry (CategoryType)2.
+    // Revit's other values (Annotation = 2, ...) exist in Revit; here Levels, Grids, Sheets and Title Blocks carry (CategoryType)2.
     public enum CategoryType { Model = 1 }
 
     // Revit numbers. Parameters of other storage types (Integer, ElementId) are not used by the add-in.
@@ -82,7 +86,13 @@ namespace Autodesk.Revit.DB
     public enum ConnectorProfileType { Round = 0, Rectangular = 1, Oval = 2 }
 
     // Revit numbers; a ViewSheet carries Revit's DrawingSheet number (6), not named here.
-    public enum ViewType { FloorPlan = 1, Schedule = 5 }
+    public enum ViewType { FloorPlan = 1, ThreeD = 4, Schedule = 5, Section = 117 }
+
+    public enum AssemblyDetailViewOrientation { ElevationTop = 0 }
+
+    public enum TagMode { TM_ADDBY_CATEGORY = 0 }
+
+    public enum TagOrientation { Horizontal = 0 }
 
     public enum ViewFamily { FloorPlan = 109 }
 
@@ -152,6 +162,13 @@ namespace Autodesk.Revit.DB
         internal double Z { get; }
 
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F9}, {1:F9}, {2:F9})", X, Y, Z);
+    }
+
+    // A reference to a whole element.
+    public class Reference : APIObject
+    {
+        public Reference(Element element) => ElementId = element.Id;
+        internal ElementId ElementId { get; }
     }
 
     public class Location : APIObject { }

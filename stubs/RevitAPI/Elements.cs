@@ -14,6 +14,16 @@
 // Pipe/FlexPipe/Duct/FlexDuct and their types (their curve category), insulations and insulation types.
 // Element.IsHidden(view) is always false. MEPCurve.Diameter/Width/Height read the RBS_* (or FLEX_PIPE_DIAM_PARAM) parameters.
 // MEPConnectorInfo.GetAssociateFamilyParameterId returns InvalidElementId (no family-parameter associations are modelled).
+// Added for the new helpers (AssemblyHelper, ScheduleHelper; Revit's members): AssemblyInstance.AddMemberIds/RemoveMemberIds
+// (members then report the assembly's AssemblyInstanceId; adding an element already in an assembly, removing a non-member
+// or removing every member throws, as in Revit), View3D, ViewSection, View.AssociatedAssemblyInstanceId, View.Scale
+// (new views 1:100), View.Get/SetNonControlledTemplateParameterIds, ViewSheet.GetAllPlacedViews (the views of the
+// Viewports and ScheduleSheetInstances on the sheet), AssemblyViewUtils.Create3DOrthographic/CreateDetailSection/
+// CreatePartList/CreateSheet (views associated to the assembly, named "3D Ortho", "Elevation Top", "Part List", "Sheet",
+// numbered within the assembly when taken; a sheet given a title block type gets an instance of it), Viewport.Create
+// (one sheet per view; not schedules, templates or sheets), IndependentTag.Create (a tag owned by the view, referencing
+// the element; no tag types are modelled) and SharedParameterElement.Lookup. Views, viewports, tags and schedule
+// instances have an owner view (Revit's OwnerViewId, internal here): see Collector.cs for what a view shows.
 using System.Collections;
 
 namespace Autodesk.Revit.DB
@@ -30,6 +40,7 @@ namespace Autodesk.Revit.DB
         internal ElementId levelId = ElementId.InvalidElementId;
         internal ElementId groupId = ElementId.InvalidElementId;
         internal ElementId assemblyInstanceId = ElementId.InvalidElementId;
+        internal ElementId ownerViewId = ElementId.InvalidElementId;
         internal Location location;
         internal List<Parameter> ownParameters = new();
         internal Dictionary<Guid, Parameter> boundParameters = new();
@@ -54,6 +65,9 @@ namespace Autodesk.Revit.DB
         public void Dispose() { }
 
         internal virtual BuiltInCategory? DefaultCategory => null;
+
+        // Deleted with the element of that id (see Document.Delete).
+        internal virtual bool DependsOn(ElementId elementId) => ownerViewId == elementId;
 
         // A model change: journaled against this element (needs a transaction when the element is in a document).
         internal void Change(Action apply, Action undo)
@@ -341,11 +355,34 @@ namespace Autodesk.Revit.DB
         internal ViewType viewType;
         internal bool isTemplate;
         private ElementId viewTemplateId = ElementId.InvalidElementId;
+        internal ElementId associatedAssemblyInstanceId = ElementId.InvalidElementId;
+        private int scale = 100;
+        private List<ElementId> nonControlledTemplateParameterIds = new();
 
         public View(ViewType viewType, bool isTemplate = false) { this.viewType = viewType; this.isTemplate = isTemplate; }
 
         public bool IsTemplate => isTemplate;
         public ViewType ViewType => viewType;
+        public ElementId AssociatedAssemblyInstanceId => associatedAssemblyInstanceId;
+
+        public int Scale
+        {
+            get => scale;
+            set
+            {
+                if (value < 1 || value > 24000) { throw new ArgumentOutOfRangeException(nameof(value), "The scale must be between 1 and 24000."); }
+                var old = scale;
+                Change(() => scale = value, () => scale = old);
+            }
+        }
+
+        public ICollection<ElementId> GetNonControlledTemplateParameterIds() => nonControlledTemplateParameterIds.ToList();
+
+        public void SetNonControlledTemplateParameterIds(ICollection<ElementId> newSet)
+        {
+            var old = nonControlledTemplateParameterIds;
+            Change(() => nonControlledTemplateParameterIds = newSet.Distinct().ToList(), () => nonControlledTemplateParameterIds = old);
+        }
 
         public ElementId ViewTemplateId
         {
@@ -382,6 +419,97 @@ namespace Autodesk.Revit.DB
     {
         public ViewSheet() : base((ViewType)6) { }
         internal override BuiltInCategory? DefaultCategory => BuiltInCategory.OST_Sheets;
+
+        public ISet<ElementId> GetAllPlacedViews() => new HashSet<ElementId>(doc == null ? new List<ElementId>() : doc.Elements
+            .Where(e => e.ownerViewId == Id).Select(e => e switch { Viewport v => v.viewId, ScheduleSheetInstance s => s.scheduleId, _ => null })
+            .OfType<ElementId>());
+    }
+
+    public class View3D : View
+    {
+        internal View3D() : base(ViewType.ThreeD) { }
+    }
+
+    public class ViewSection : View
+    {
+        internal ViewSection() : base(ViewType.Section) { }
+    }
+
+    public static class AssemblyViewUtils
+    {
+        public static View3D Create3DOrthographic(Document document, ElementId assemblyInstanceId) =>
+            Create(document, assemblyInstanceId, new View3D(), "3D Ortho");
+
+        public static ViewSection CreateDetailSection(Document document, ElementId assemblyInstanceId, AssemblyDetailViewOrientation direction) =>
+            Create(document, assemblyInstanceId, new ViewSection(), direction == AssemblyDetailViewOrientation.ElevationTop ? "Elevation Top" : direction.ToString());
+
+        public static ViewSchedule CreatePartList(Document document, ElementId assemblyInstanceId) =>
+            Create(document, assemblyInstanceId, new ViewSchedule(ElementId.InvalidElementId), "Part List");
+
+        public static ViewSheet CreateSheet(Document document, ElementId assemblyInstanceId, ElementId titleBlockId)
+        {
+            var titleBlock = document.GetElement(titleBlockId);
+            if (titleBlockId != ElementId.InvalidElementId && (titleBlock is not FamilySymbol || titleBlock.Category?.Id.Value != (long)BuiltInCategory.OST_TitleBlocks))
+            {
+                throw new ArgumentException("The element is not a title block type.", nameof(titleBlockId));
+            }
+            var sheet = Create(document, assemblyInstanceId, new ViewSheet(), "Sheet");
+            if (titleBlock != null) { document.Create(new FamilyInstance { ownerViewId = sheet.Id }, BuiltInCategory.OST_TitleBlocks, titleBlockId); }
+            return sheet;
+        }
+
+        private static T Create<T>(Document document, ElementId assemblyInstanceId, T view, string name) where T : View
+        {
+            if (document.GetElement(assemblyInstanceId) is not AssemblyInstance assembly || !assembly.AllowsAssemblyViewCreation())
+            {
+                throw new ArgumentException("The element is not an assembly instance that allows views.", nameof(assemblyInstanceId));
+            }
+            view.associatedAssemblyInstanceId = assemblyInstanceId;
+            view.name = name;
+            for (var n = 1; document.Elements.OfType<View>().Any(v => v.associatedAssemblyInstanceId == assemblyInstanceId && v.Name == view.name); n++)
+            {
+                view.name = $"{name} {n}";
+            }
+            return document.Create(view);
+        }
+    }
+
+    // A view placed on a sheet (owned by the sheet).
+    public class Viewport : Element
+    {
+        internal ElementId viewId;
+        internal XYZ boxCenter;
+        internal Viewport() { }
+
+        internal override bool DependsOn(ElementId elementId) => base.DependsOn(elementId) || viewId == elementId;
+
+        public static Viewport Create(Document document, ElementId viewSheetId, ElementId viewId, XYZ point)
+        {
+            if (document.GetElement(viewSheetId) is not ViewSheet) { throw new ArgumentException("The element is not a sheet.", nameof(viewSheetId)); }
+            if (document.GetElement(viewId) is not View view || view.IsTemplate || view is ViewSheet or ViewSchedule
+                || document.Elements.OfType<Viewport>().Any(v => v.viewId == viewId))
+            {
+                throw new ArgumentException("The view cannot be added to the sheet (already placed, a template, sheet or schedule).", nameof(viewId));
+            }
+            return document.Create(new Viewport { viewId = viewId, ownerViewId = viewSheetId, boxCenter = point });
+        }
+    }
+
+    public class IndependentTag : Element
+    {
+        internal ElementId taggedElementId;
+        internal XYZ tagHeadPosition;
+        internal IndependentTag() { }
+
+        internal override bool DependsOn(ElementId elementId) => base.DependsOn(elementId) || taggedElementId == elementId;
+
+        public static IndependentTag Create(Document document, ElementId ownerViewId, Reference referenceToTag, bool addLeader,
+            TagMode tagMode, TagOrientation tagOrientation, XYZ pnt)
+        {
+            if (document.GetElement(ownerViewId) is not View { IsTemplate: false }) { throw new ArgumentException("The element is not a view.", nameof(ownerViewId)); }
+            if (document.GetElement(referenceToTag.ElementId) == null) { throw new ArgumentException("The referenced element does not exist.", nameof(referenceToTag)); }
+            return document.Create(new IndependentTag { ownerViewId = ownerViewId, taggedElementId = referenceToTag.ElementId, tagHeadPosition = pnt });
+        }
     }
 
     public class ViewFamilyType : ElementType
@@ -470,6 +598,34 @@ namespace Autodesk.Revit.DB
 
         public bool AllowsAssemblyViewCreation() => true;
 
+        public void AddMemberIds(ICollection<ElementId> memberIds)
+        {
+            var members = memberIds.Select(doc.GetElement).ToList();
+            if (members.Any(m => m == null || m is ElementType or View || m.assemblyInstanceId != ElementId.InvalidElementId))
+            {
+                throw new ArgumentException("One or more elements cannot be added to the assembly (missing or already in an assembly).", nameof(memberIds));
+            }
+            SetMembers(this.memberIds.Concat(memberIds).Distinct().ToList(), members, Id);
+        }
+
+        public void RemoveMemberIds(ICollection<ElementId> memberIds)
+        {
+            if (memberIds.Any(m => !this.memberIds.Contains(m))) { throw new ArgumentException("One or more elements are not members of the assembly.", nameof(memberIds)); }
+            if (this.memberIds.All(memberIds.Contains)) { throw new ArgumentException("Removing these members would leave the assembly empty.", nameof(memberIds)); }
+            SetMembers(this.memberIds.Except(memberIds).ToList(), memberIds.Select(doc.GetElement).Where(m => m != null), ElementId.InvalidElementId);
+        }
+
+        private void SetMembers(List<ElementId> newMemberIds, IEnumerable<Element> changed, ElementId newAssemblyInstanceId)
+        {
+            var oldMemberIds = memberIds;
+            Change(() => memberIds = newMemberIds, () => memberIds = oldMemberIds);
+            foreach (var member in changed)
+            {
+                var old = member.assemblyInstanceId;
+                member.Change(() => member.assemblyInstanceId = newAssemblyInstanceId, () => member.assemblyInstanceId = old);
+            }
+        }
+
         // Valid when the category is the category of one of the (existing) member elements.
         public static bool IsValidNamingCategory(Document document, ElementId namingCategory, ICollection<ElementId> assemblyMemberIds) =>
             assemblyMemberIds != null && assemblyMemberIds.Count > 0 &&
@@ -508,6 +664,9 @@ namespace Autodesk.Revit.DB
         internal bool hideWhenNoValue;
         internal SharedParameterElement() { }
         public bool ShouldHideWhenNoValue() => hideWhenNoValue;
+
+        public static SharedParameterElement Lookup(Document document, Guid guid) =>
+            document.Elements.OfType<SharedParameterElement>().FirstOrDefault(p => p.definition?.SharedGuid == guid);
     }
 }
 

@@ -11,5 +11,12 @@ namespace Bridania.Revit.Dto
         Info = 1 << 3,
 
         Log = 1 << 4,
+
+        GroupNameConflictWithAssemblyName = 1 << 5,
+
+        // other names used by the add-in
+        OK = Success,
+        SUCCESS = Success,
+        Failed = Error,
     }
 }

@@ -7,5 +7,11 @@ namespace Bridania.Revit.Dto
         FlexPipe,
         Duct,
         FlexDuct,
+
+        // other names used by the add-in
+        PIPE = Pipe, OuterTube = Pipe,
+        FLEX_PIPE = FlexPipe, FlexOuterTube = FlexPipe,
+        DUCT = Duct, Communication = Duct,
+        FLEX_DUCT = FlexDuct, FlexCommunication = FlexDuct,
     }
 }

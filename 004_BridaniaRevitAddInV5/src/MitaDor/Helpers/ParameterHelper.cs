@@ -286,7 +286,7 @@ namespace Bridania.Revit.AddIn.V5.Helpers
             return Guid.Empty;
         }
 
-        internal static Guid GetProjectGuidValue(Document doc)
+        internal static Guid GetProjectGuidValue(this Document doc)
         {
             var valueExists = Guid.TryParse(Get(doc, Parameters.RFC_Project_Guid.Guid), out var value);
             return valueExists ? value : Guid.Empty;

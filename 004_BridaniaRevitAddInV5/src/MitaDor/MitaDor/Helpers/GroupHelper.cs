@@ -1,5 +1,5 @@
 using Autodesk.Revit.DB;
-using Bridania.Revit.AddIn.V5.Models.Common;
+using static Bridania.Revit.AddIn.V5.Models.Common;
 using Bridania.Revit.Api.Integration;
 using Bridania.Revit.Dto;
 using Bridania.Revit.Utility;
@@ -284,7 +284,7 @@ namespace Bridania.Revit.AddIn.V5.Helpers
                 _ = RestService.For<IBomScheduleApi>(Urls.ApiUrl).AddAsync(
                     User.Token,
                     mirroringUniqueId,
-                    bomSchedule.Compress()).GetAwaiter().GetResult();
+                    Compression.Compress(bomSchedule)).GetAwaiter().GetResult();
             }
         }
 

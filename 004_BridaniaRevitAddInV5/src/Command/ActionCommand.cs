@@ -1,0 +1,30 @@
+using System.Diagnostics.CodeAnalysis;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.UI;
+using Bridania.Revit.AddIn.V5.Helpers;
+using Bridania.Revit.AddIn.V5.Windows;
+
+namespace Bridania.Revit.AddIn.V5.Commands;
+
+[ExcludeFromCodeCoverage]
+[Transaction(TransactionMode.Manual)]
+public sealed class ActionCommand : BaseCommand
+{
+    protected override Result Execute(ExternalCommandData commandData)
+    {
+        try
+        {
+            var projectGuid = ParameterHelper.GetProjectGuid(commandData.Application.ActiveUIDocument.Document);
+
+            var window = new BaseWindow(commandData.Application, $"{Routes.Action}/{projectGuid}", WindowTitles.Action);
+            window.ShowDialog();
+
+            return Result.Succeeded;
+        }
+        catch (Exception exception)
+        {
+            TelemetryHandler.TelemetryClient.TrackException(exception);
+            throw;
+        }
+    }
+}

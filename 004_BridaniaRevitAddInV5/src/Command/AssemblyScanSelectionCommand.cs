@@ -1,0 +1,17 @@
+using System.Diagnostics.CodeAnalysis;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Bridania.Revit.AddIn.V5.Helpers;
+
+namespace Bridania.Revit.AddIn.V5.Commands;
+
+[ExcludeFromCodeCoverage]
+[Transaction(TransactionMode.Manual)]
+public sealed class AssemblyScanSelectionCommand : AssemblyScanModelCommand
+{
+    protected override IList<Element> GetAssemblyElements(UIDocument uiDocument)
+    {
+        return ElementHelper.GetSelected(uiDocument);
+    }
+}
