@@ -15,13 +15,6 @@ namespace Bridania.Revit.Tests
     {
         private const BuiltInCategory PipeFittings = (BuiltInCategory)(-2008049);
 
-        public AddInCoreTests()
-        {
-            // LocalStorageHelper keeps its files under LocalApplicationData, which Mono takes from XDG_DATA_HOME.
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "bridania-tests"));
-            TelemetryHandler.Initialize("2024");
-        }
-
         [Fact]
         public void UserDataAndSettingsRoundTripAndTheTokenIsNotStoredInPlainText()
         {
