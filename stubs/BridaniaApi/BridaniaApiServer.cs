@@ -1,6 +1,8 @@
 // Stand-in for the Bridania web API (not the real server): the HttpListener on 127.0.0.1, the router (verb + route
 // template with {param} segments), bearer-token check and the wire format of the add-in's Refit clients
 // (System.Text.Json camelCase, case-insensitive reads, enums as numbers; byte[] = base64 of gzip'd PascalCase JSON).
+// FailingRoutes: "VERB /route/{template}" entries as mapped (e.g. "POST /api/scans/{projectGuid}/elements") answer 500,
+// so that tests can drive the add-in's server-error paths.
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -20,6 +22,7 @@ namespace Bridania.Api.StandIn
 
         public string Url { get; private set; } = "";
         public Action<string>? Log { get; set; }
+        public HashSet<string> FailingRoutes { get; } = new(StringComparer.OrdinalIgnoreCase);
 
         public BridaniaApiServer() => MapRoutes();
 
@@ -98,6 +101,10 @@ namespace Bridania.Api.StandIn
                 UserDto? user = null;
                 lock (_gate)
                 {
+                    if (FailingRoutes.Contains($"{route.Verb} /{string.Join("/", route.Segments)}"))
+                    {
+                        return (500, JsonSerializer.Serialize("Server error (FailingRoutes)", Json));
+                    }
                     if ((token.Length > 0 || route.Auth) && !_users.TryGetValue(token, out user))
                     {
                         return (401, null);

@@ -1,5 +1,6 @@
 // Stand-in for the Bridania web API (not the real server): the endpoints the add-in calls, with the routes and verbs of
-// its Refit interfaces (001), each answer computed from the data stored or sent.
+// its Refit interfaces (001), each answer computed from the data stored or sent. CheckVersion logs the plug-in environment
+// it was sent and its answer.
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using Bridania.Revit.Dto;
@@ -66,6 +67,7 @@ namespace Bridania.Api.StandIn
             var version = ParseVersion(environment.Version);
             var shouldUpgrade = MinimumPluginVersion != null && version < ParseVersion(MinimumPluginVersion);
             var canUpgrade = LatestPluginVersion != null && version < ParseVersion(LatestPluginVersion);
+            Log?.Invoke($"CheckVersion: plug-in {environment.Version}, Revit {environment.RevitVersion}, OS {environment.OS} -> ShouldUpgrade {shouldUpgrade}, CanUpgrade {canUpgrade}");
             return new PluginVersionInfoDto
             {
                 PluginVersion = LatestPluginVersion ?? environment.Version,
@@ -201,11 +203,14 @@ namespace Bridania.Api.StandIn
         }
 
         // --- IBomArticleApi: articles are the stored elements grouped by article (catalogue match, GTIN, article number,
-        // special reference, system family type and size, or family type); known = a catalogue article matches.
+        // special reference, system family type and size, or family type); known = a catalogue article matches (by GTIN, article
+        // number, or for a system family (pipe, duct) a system family article of its type and size); its material and
+        // cuttability go with it.
 
         private BomArticleDto? CatalogArticle(ElementDto element)
             => element.IsSpecial ? null : _catalog.FirstOrDefault(a => (element.GTIN != null && a.GTIN == element.GTIN)
-                || (element.ArticleNumber != null && string.Equals(a.ArticleNumber, element.ArticleNumber, StringComparison.OrdinalIgnoreCase)));
+                || (element.ArticleNumber != null && string.Equals(a.ArticleNumber, element.ArticleNumber, StringComparison.OrdinalIgnoreCase))
+                || (element.IsSystemFamily && a.IsSystemFamily && a.FamilyType == element.FamilyType && a.Size == element.Size));
 
         private string ArticleKey(ElementDto e)
             => CatalogArticle(e) is { } known ? $"catalog|{known.Id}"
@@ -238,6 +243,7 @@ namespace Bridania.Api.StandIn
                     SupplierArticleNumber = known?.SupplierArticleNumber,
                     ManufacturerSAP = known?.ManufacturerSAP,
                     IsCuttable = known?.IsCuttable ?? false,
+                    MaterialValueCode = known?.MaterialValueCode,
                     ReferenceNumber = first.ReferenceNumber,
                     IsSystemFamily = first.IsSystemFamily,
                     Size = first.Size,

@@ -58,8 +58,9 @@ namespace Bridania.Api.StandIn
         /// <summary>A catalogue article: elements with its GTIN or article number are "known" and take its product data.</summary>
         public BomArticleDto AddArticle(BomArticleDto article) => Locked(() => { article.Id = ++_lastId; _catalog.Add(article); return article; });
 
+        /// <summary>A search parameter for ScanModelProcess; a parameter name already listed is left as it is (names are unique).</summary>
         public void AddDefaultParameter(string typeName, string parameterName, int rank)
-            => Locked(() => { _defaultParameters.Add(new DefaultParameterDto { Id = ++_lastId, TypeName = typeName, ParameterName = parameterName, Rank = rank }); return 0; });
+            => Locked(() => { if (_defaultParameters.Exists(p => p.ParameterName.Equals(parameterName, StringComparison.OrdinalIgnoreCase))) return 0; _defaultParameters.Add(new DefaultParameterDto { Id = ++_lastId, TypeName = typeName, ParameterName = parameterName, Rank = rank }); return 0; });
 
         public void AddIgnoredFamily(string familyName) => Locked(() => _ignoredFamilyNames.Add(familyName));
 

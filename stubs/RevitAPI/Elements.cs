@@ -18,12 +18,14 @@
 // (members then report the assembly's AssemblyInstanceId; adding an element already in an assembly, removing a non-member
 // or removing every member throws, as in Revit), View3D, ViewSection, View.AssociatedAssemblyInstanceId, View.Scale
 // (new views 1:100), View.Get/SetNonControlledTemplateParameterIds, ViewSheet.GetAllPlacedViews (the views of the
-// Viewports and ScheduleSheetInstances on the sheet), AssemblyViewUtils.Create3DOrthographic/CreateDetailSection/
+// Viewports on the sheet; as in Revit, not the schedules its ScheduleSheetInstances place), AssemblyViewUtils.Create3DOrthographic/CreateDetailSection/
 // CreatePartList/CreateSheet (views associated to the assembly, named "3D Ortho", "Elevation Top", "Part List", "Sheet",
 // numbered within the assembly when taken; a sheet given a title block type gets an instance of it), Viewport.Create
 // (one sheet per view; not schedules, templates or sheets), IndependentTag.Create (a tag owned by the view, referencing
 // the element; no tag types are modelled) and SharedParameterElement.Lookup. Views, viewports, tags and schedule
 // instances have an owner view (Revit's OwnerViewId, internal here): see Collector.cs for what a view shows.
+// AssemblyInstance.Create gives a new assembly equal to an existing one (same naming category and members by class,
+// category, type and curve length; placement not compared, so mirrored copies are equal) that one's type, as Revit does.
 using System.Collections;
 
 namespace Autodesk.Revit.DB
@@ -421,7 +423,7 @@ namespace Autodesk.Revit.DB
         internal override BuiltInCategory? DefaultCategory => BuiltInCategory.OST_Sheets;
 
         public ISet<ElementId> GetAllPlacedViews() => new HashSet<ElementId>(doc == null ? new List<ElementId>() : doc.Elements
-            .Where(e => e.ownerViewId == Id).Select(e => e switch { Viewport v => v.viewId, ScheduleSheetInstance s => s.scheduleId, _ => null })
+            .Where(e => e.ownerViewId == Id).Select(e => e switch { Viewport v => v.viewId, _ => null })
             .OfType<ElementId>());
     }
 
@@ -638,11 +640,17 @@ namespace Autodesk.Revit.DB
             {
                 throw new ArgumentException("The naming category is not valid for these members.", nameof(namingCategoryId));
             }
-            var count = document.Elements.OfType<AssemblyType>().Count();
-            string typeName;
-            do { typeName = $"Assembly {++count:000}"; } while (document.Elements.OfType<AssemblyType>().Any(t => t.Name == typeName));
-            var type = document.Create(new AssemblyType { name = typeName });
-            var instance = document.Create(new AssemblyInstance { memberIds = assemblyMemberIds.ToList(), namingCategoryId = namingCategoryId }, typeId: type.Id);
+            // As in Revit, a new assembly equal to an existing one (see Signature) becomes an instance of its type.
+            var signature = Signature(document, assemblyMemberIds, namingCategoryId);
+            var typeId = document.Elements.OfType<AssemblyInstance>().FirstOrDefault(a => a.Type != null && Signature(document, a.memberIds, a.namingCategoryId) == signature)?.typeId;
+            if (typeId == null)
+            {
+                var count = document.Elements.OfType<AssemblyType>().Count();
+                string typeName;
+                do { typeName = $"Assembly {++count:000}"; } while (document.Elements.OfType<AssemblyType>().Any(t => t.Name == typeName));
+                typeId = document.Create(new AssemblyType { name = typeName }).Id;
+            }
+            var instance = document.Create(new AssemblyInstance { memberIds = assemblyMemberIds.ToList(), namingCategoryId = namingCategoryId }, typeId: typeId);
             foreach (var member in assemblyMemberIds.Select(document.GetElement))
             {
                 var old = member.assemblyInstanceId;
@@ -650,6 +658,16 @@ namespace Autodesk.Revit.DB
             }
             return instance;
         }
+
+        // Equal assemblies: same naming category and the same members by class, category, type and curve length; where
+        // the members stand is not compared, so moved, rotated and mirrored copies are equal.
+        private static string Signature(Document document, IEnumerable<ElementId> memberIds, ElementId namingCategoryId) =>
+            namingCategoryId.Value + ":" + string.Join(";", memberIds.Select(document.GetElement).Where(m => m != null)
+                .Select(m => $"{m.GetType().Name}|{m.category?.Id.Value}|{m.typeId.Value}|" +
+                    (m.location is LocationCurve c ? Length(c.Curve.Evaluate(0, true), c.Curve.Evaluate(1, true)).ToString("F6") : ""))
+                .OrderBy(x => x, StringComparer.Ordinal));
+
+        private static double Length(XYZ a, XYZ b) => Math.Sqrt(Math.Pow(b.X - a.X, 2) + Math.Pow(b.Y - a.Y, 2) + Math.Pow(b.Z - a.Z, 2));
     }
 
     public class ParameterElement : Element

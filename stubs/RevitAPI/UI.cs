@@ -9,7 +9,11 @@
 // And for DocumentHelper (not a first-commit file): TaskDialogCommonButtons.Yes/No and TaskDialogResult.Yes/No.
 // CreateRibbonTab returns true (void in Revit): Menu.cs discards its result with `_ =`.
 // Setting UIDocument.ActiveView raises UIControlledApplication.ViewActivated. ShowElements and PostRequestForElementTypePlacement
-// do nothing here. TaskDialog.Show writes its texts to the console and returns its DefaultButton (Ok when none is set).
+// do nothing here. Added for LoadFamilyHelper (Revit's members): UIDocument.PromptForFamilyInstancePlacement(FamilySymbol)
+// places, as the user would, UIDocument.PlacementClicks instances (a stand-in property, default 1) of the symbol in its
+// category on the active view's level, each in its own committed transaction, then ends as Esc does in Revit: with
+// Autodesk.Revit.Exceptions.OperationCanceledException. Like Revit it refuses to run inside an open transaction.
+// TaskDialog.Show writes its texts to the console and returns its DefaultButton (Ok when none is set).
 using System.Collections;
 using System.Windows.Media;
 using Autodesk.Revit.ApplicationServices;
@@ -126,6 +130,24 @@ namespace Autodesk.Revit.UI
 
         public void ShowElements(ICollection<ElementId> elementIds) { }
         public void PostRequestForElementTypePlacement(ElementType elementType) { }
+
+        public int PlacementClicks { get; set; } = 1;
+
+        public void PromptForFamilyInstancePlacement(FamilySymbol familySymbol)
+        {
+            if (familySymbol?.doc != Document) { throw new ArgumentException("The family symbol is not in this document.", nameof(familySymbol)); }
+            if (Document.OpenTransaction != null) { throw new InvalidOperationException("A transaction is open."); }
+            for (var i = 0; i < PlacementClicks; i++)
+            {
+                using var transaction = new Transaction(Document, "Place Component");
+                transaction.Start();
+                Document.Create(new FamilyInstance { levelId = Document.ActiveView?.levelId ?? ElementId.InvalidElementId },
+                    (BuiltInCategory?)familySymbol.category?.Id.Value, familySymbol.Id);
+                transaction.Commit();
+            }
+            throw new Autodesk.Revit.Exceptions.OperationCanceledException("The user aborted the pick operation.");
+        }
+
         public void Dispose() { }
     }
 
@@ -290,5 +312,13 @@ namespace Autodesk.Revit.UI.Events
         internal ViewActivatedEventArgs(Document document, View currentActiveView) { Document = document; CurrentActiveView = currentActiveView; }
         public Document Document { get; }
         internal View CurrentActiveView { get; }
+    }
+}
+
+namespace Autodesk.Revit.Exceptions
+{
+    public class OperationCanceledException : System.ApplicationException
+    {
+        public OperationCanceledException(string message) : base(message) { }
     }
 }

@@ -11,19 +11,29 @@ namespace Bridania.Revit.AddIn.V5.Helpers;
 [ExcludeFromCodeCoverage]
 internal static class LoadFamilyHelper
 {
-    internal static BimContentDto GetBimContent(int id) =>
-        RestService.For<IBimContentApi>(Urls.ApiUrl).GetBimContent(Common.User?.Token, id).GetAwaiter().GetResult();
+    // Null when the BCC has no content with this id (LoadModel reports it).
+    internal static BimContentDto GetBimContent(int id)
+    {
+        try
+        {
+            return RestService.For<IBimContentApi>(Urls.ApiUrl).GetBimContent(Common.User?.Token, id).GetAwaiter().GetResult();
+        }
+        catch (Refit.ApiException e) when (e.StatusCode == System.Net.HttpStatusCode.NotFound)
+        {
+            return null;
+        }
+    }
 
     /// <summary>
     /// The version of a content, kept in RFC_BccKey of its instances: the content's change date, which moves
     /// whenever the content or its RFA document is changed.
     /// </summary>
     internal static string GetbimContentKey(BimContentDto bimContent) =>
-        bimContent.ChangeDate.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture);
+        bimContent?.ChangeDate.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture);
 
     /// <summary>
     /// Fetches the content's RFA document and loads it as a family (a loaded family is overwritten);
-    /// when inserting, asks Revit to place its type.
+    /// when inserting, lets the user place instances of its type (they exist when this returns).
     /// </summary>
     internal static ResultStatus LoadModel(UIApplication uIApplication, BimContentDto bimContent, bool insert,
         out FamilySymbol familySymbol)
@@ -31,6 +41,11 @@ internal static class LoadFamilyHelper
         familySymbol = null;
         try
         {
+            if (bimContent is null)
+            {
+                return new ResultStatus { Status = ResultStatusFlag.Error, Message = "The BIM content was not found." };
+            }
+
             var document = RestService.For<IBimContentApi>(Urls.ApiUrl)
                 .GetDocument(Common.User?.Token, bimContent.Id, DocumentType.Rfa).GetAwaiter().GetResult();
             if (document?.Content is null)
@@ -44,7 +59,14 @@ internal static class LoadFamilyHelper
 
             if (insert)
             {
-                uIApplication.ActiveUIDocument.PostRequestForElementTypePlacement(familySymbol);
+                try
+                {
+                    uIApplication.ActiveUIDocument.PromptForFamilyInstancePlacement(familySymbol);
+                }
+                catch (Autodesk.Revit.Exceptions.OperationCanceledException)
+                {
+                    // Esc: the user has finished placing.
+                }
             }
 
             return new ResultStatus { Status = ResultStatusFlag.Success, Message = family.Name };
@@ -56,10 +78,12 @@ internal static class LoadFamilyHelper
         }
     }
 
-    // Writes the family file to the temporary folder and loads it.
+    // Writes the family file to the temporary folder and loads it (the family is named after the file: a family name
+    // such as "Tag 1.5" keeps its dots).
     private static Family LoadFamily(Document doc, string fileName, byte[] content)
     {
-        var filePath = Path.Combine(CommonHelper.TemporaryFileStorageLocation, Path.ChangeExtension(Path.GetFileName(fileName), ".rfa"));
+        var name = Path.GetFileName(fileName);
+        var filePath = Path.Combine(CommonHelper.TemporaryFileStorageLocation, name.EndsWith(".rfa", StringComparison.OrdinalIgnoreCase) ? name : name + ".rfa");
         File.WriteAllBytes(filePath, content);
         try
         {

@@ -49,11 +49,19 @@ internal static class ScheduleHelper
             var scheduleName = GetScheduleName(doc, viewId, viewTemplateName);
             var templateId = FloorPlanHelper.GetViewTemplateList(doc, [ViewType.Schedule]).First(x => x.Name == viewTemplateName).Id;
             var template = (View)doc.GetElement(new ElementId((long)templateId));
-            var scheduleNameParameter = SharedParameterElement.Lookup(doc, new Guid(Parameters.RFC_Schedule_Name.Guid));
-            if (doc.ActiveView is not ViewSheet sheet || scheduleNameParameter is null)
+            if (doc.ActiveView is not ViewSheet sheet)
             {
                 return false;
             }
+
+            // Only Insert Product Data and Prefab create the RFC schedule parameters: a synchronized model may lack them.
+            if (SharedParameterElement.Lookup(doc, new Guid(Parameters.RFC_Schedule_Name.Guid)) is null)
+            {
+                ParameterHelper.CreateIfNotExist(doc, Parameters.RFC_Schedule_Name, CommonParameterType.Text);
+                ParameterHelper.CreateIfNotExist(doc, Parameters.RFC_Schedule_Date, CommonParameterType.Text);
+            }
+
+            var scheduleNameParameter = SharedParameterElement.Lookup(doc, new Guid(Parameters.RFC_Schedule_Name.Guid));
 
             var elements = new FilteredElementCollector(doc, new ElementId((long)viewId)).WhereElementIsNotElementType().ToList();
             doc.ExecuteWithinTransaction("Create Schedule", () =>

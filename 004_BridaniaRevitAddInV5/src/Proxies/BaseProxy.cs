@@ -67,7 +67,7 @@ namespace Bridania.Revit.AddIn.V5.Proxies
                 return;
             }
 
-            var bomProject = JsonSerializer.Deserialize<BomProjectDto>(bomProjectData);
+            var bomProject = JsonSerializer.Deserialize<BomProjectDto>(bomProjectData, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
 
             if (bomProject == null)
             {

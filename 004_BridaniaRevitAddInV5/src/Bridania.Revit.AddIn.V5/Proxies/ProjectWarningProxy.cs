@@ -62,7 +62,7 @@ namespace Bridania.Revit.AddIn.V5.Proxies
                 var window = new BaseWindow(null, Routes.FirstSynchronizationCompleted, "Synchronize model", WindowSizes.SynchronizeModel);
                 window.ShowDialog();
 
-                App.UpdateMenu(true, app.ActiveUIDocument.Document, app.ActiveUIDocument.Selection.GetElementIds().Count == 0);
+                App.UpdateMenu(true, app.ActiveUIDocument.Document, app.ActiveUIDocument.Selection.GetElementIds().Count > 0);
             }
             else
             {

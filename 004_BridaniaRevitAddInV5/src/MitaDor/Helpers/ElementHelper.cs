@@ -48,7 +48,7 @@ internal static partial class ElementHelper
         }
 
         AddFamilyInstanceChildren(elementsInActiveView, selectedElements, selectedElements);
-        return selectedElements;
+        return selectedElements.Distinct().ToList();
     }
 
     private static bool IsInsulationType(Element element)

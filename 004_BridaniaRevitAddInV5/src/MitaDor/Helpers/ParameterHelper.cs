@@ -69,7 +69,7 @@ namespace Bridania.Revit.AddIn.V5.Helpers
             CreateIfNotExist(document, Parameters.RFC_Reference_Number, CommonParameterType.Text);
         }
 
-        private static void CreateIfNotExist(Document document, ParameterDefinition parmeterDef,
+        internal static void CreateIfNotExist(Document document, ParameterDefinition parmeterDef,
             CommonParameterType paramType, bool isProjectParameter = false)
         {
             var parameterGuid = new Guid(parmeterDef.Guid);

@@ -1,0 +1,281 @@
+using System.Reflection;
+using System.Text.Json;
+using System.Xml.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Plumbing;
+using Autodesk.Revit.UI;
+using Bridania.Revit.AddIn.V5;
+using Bridania.Revit.AddIn.V5.Commands;
+using Bridania.Revit.AddIn.V5.Helpers;
+using Bridania.Revit.AddIn.V5.Models;
+using Bridania.Revit.Dto;
+
+namespace Bridania.Revit.Tests
+{
+    // J2 Sign In, J3 Sign Out, J4 Setting, J7 Synchronize with Model and the Schedule List page's call (J9). The proxies
+    // cannot be made here (BaseProxy's window field is a WPF type), so the page calls are driven through the helpers they
+    // call. J5 About, J6 FAQ and J10 BOM office Online only open a window or the browser: followed through the code.
+    [Collection("Add-in state")]
+    public class AccountAndSyncTests
+    {
+        private const BuiltInCategory PipeFittings = (BuiltInCategory)(-2008049);
+        private static readonly JsonSerializerOptions CamelCase = new() { PropertyNamingPolicy = JsonNamingPolicy.CamelCase };
+        private readonly AddInFixture fixture;
+        private readonly Model model = new();
+
+        public AccountAndSyncTests(AddInFixture fixture)
+        {
+            this.fixture = fixture;
+            fixture.SignIn();
+        }
+
+        private Result RunCommand(IExternalCommand command)
+        {
+            var message = "";
+            return command.Execute(new ExternalCommandData { Application = model.UIApplication }, ref message, new ElementSet());
+        }
+
+        // The window is the first WPF type on the path: under Mono it cannot load, which shows the path reached it.
+        private static void AssertOpensAWindow(Action action)
+            => Assert.Contains("Presentation", Assert.ThrowsAny<Exception>(action).ToString());
+
+        // The ribbon's User and BOM office panels as Menu builds them (Menu's icons need WPF, so the buttons carry none).
+        private sealed class Ribbon : Menu
+        {
+            public static RibbonPanel User, BomOffice;
+
+            public static void Create(UIControlledApplication application)
+            {
+                application.CreateRibbonTab("Bridania Family");
+                User = application.CreateRibbonPanel("Bridania Family", "User");
+                User.AddItem(new PushButtonData("SignInButton", "Sign In", "", typeof(SignInCommand).FullName));
+                User.AddItem(new PushButtonData("SignOutButton", "Sign Out", "", typeof(SignOutCommand).FullName));
+                BomOffice = application.CreateRibbonPanel("Bridania Family", "BOM office");
+                BomOffice.AddItem(new PushButtonData("ScanModelButton", "Synchronize\nwith Model", "", typeof(ScanModelCommand).FullName));
+                panels.Clear();
+                panels.AddRange(new[] { User, BomOffice });
+            }
+        }
+
+        [Fact]
+        public void SignIn_AStoredUserWhoseTokenTheApiAcceptsIsSignedInWithoutAWindow()
+        {
+            var user = fixture.Api.AddUser("Anna");
+            // What the SignIn page hands BaseProxy.SaveUserData (camelCase JSON), stored and read back as at start-up.
+            LocalStorageHelper.SaveUserData(JsonSerializer.Serialize(user, CamelCase));
+            Common.SetUser(LocalStorageHelper.GetUserData());
+
+            Assert.Equal(Result.Succeeded, RunCommand(new SignInCommand()));
+            Assert.Equal(("Anna", user.Token), (Common.User.UserLabel, Common.User.Token));
+        }
+
+        [Fact]
+        public void SignIn_NoUserOrARefusedTokenOpensTheSignInPage()
+        {
+            Common.SetUser(new UserDto { Id = 1, Token = "not-issued-by-the-api" });
+            AssertOpensAWindow(() => RunCommand(new SignInCommand()));
+
+            Common.SetUser(null);
+            AssertOpensAWindow(() => RunCommand(new SignInCommand()));
+        }
+
+        [Fact]
+        public void SignOut_ForgetsTheUserAndHisStoredDataAndTheMenuOffersSignIn()
+        {
+            Ribbon.Create(model.ControlledApplication);
+            LocalStorageHelper.SaveUserData(JsonSerializer.Serialize(fixture.Api.AddUser("Bram"), CamelCase));
+            Common.SetUser(LocalStorageHelper.GetUserData());
+            App.UpdateMenu(AuthenticationHelper.IsAuthenticated(false, null));
+            Assert.Equal(("Bram", false, true, true), (Ribbon.User.Title, Ribbon.User.GetItems()[0].Visible, Ribbon.User.GetItems()[1].Visible, Ribbon.BomOffice.Visible));
+
+            Assert.Equal(Result.Succeeded, RunCommand(new SignOutCommand()));
+
+            Assert.Null(Common.User);
+            Assert.Null(LocalStorageHelper.GetUserData());
+            Assert.False(AuthenticationHelper.IsAuthenticated(false, null));
+            Assert.Equal(("User", true, false, false), (Ribbon.User.Title, Ribbon.User.GetItems()[0].Visible, Ribbon.User.GetItems()[1].Visible, Ribbon.BomOffice.Visible));
+        }
+
+        [Fact]
+        public void Setting_TheSignedInUsersSettingsAreTakenAndAnotherUsersAreNot()
+        {
+            string Settings(int userId, string shortcut) => $"{{\"userId\":{userId},\"hasAutoSaveEnabled\":true,\"keyboardShortcuts\":[{{\"command\":\"Quick Scan\",\"shortcut\":\"{shortcut}\",\"path\":\"Bridania Family > Toolbox\"}}]}}";
+            // SettingProxy.UpdateUserSettings: save, then read back into Common.
+            LocalStorageHelper.SaveUserSetting(Settings(Common.User.Id, "QS"));
+            Common.SetUpUserSetting(LocalStorageHelper.GetUserSetting());
+            LocalStorageHelper.SaveUserSetting(Settings(Common.User.Id + 1000, "XX"));
+            Common.SetUpUserSetting(LocalStorageHelper.GetUserSetting());
+
+            Assert.True(Common.UserSettingDto.HasAutoSaveEnabled);
+            Assert.Equal(("QS", "Bridania Family > Toolbox"), (Common.UserSettingDto.KeyboardShortcuts.Single().Shortcut, Common.UserSettingDto.KeyboardShortcuts.Single().Path));
+        }
+
+        [Fact]
+        public void Setting_TheEmbeddedShortcutTemplateHasOneRevitEntryPerBridaniaButton()
+        {
+            var (assembly, resourceName) = ResourceHelper.GetEmbeddedResource("keyboard-shortcuts.xml");
+            using var stream = assembly.GetManifestResourceStream(resourceName);
+
+            var template = XDocument.Load(stream);
+
+            var items = template.Root!.Elements("ShortcutItem").ToList();
+            Assert.Equal("Shortcuts", template.Root.Name.LocalName);
+            Assert.Equal(26, items.Select(i => (string)i.Attribute("CommandName")).Distinct().Count());
+            Assert.Contains(items, i => (string)i.Attribute("CommandName") == "Synchronize\nwith Model");
+            // Revit's id of an add-in button: CustomCtrl_%CustomCtrl_%<tab>%<panel>%<button name>; Paths is <tab>><panel>.
+            Assert.All(items, i => Assert.StartsWith($"CustomCtrl_%CustomCtrl_%{((string)i.Attribute("Paths")).Replace('>', '%')}%", (string)i.Attribute("CommandId")));
+        }
+
+        [Fact]
+        public async Task ScheduleList_ArticlesThePageMarksSpecialAreWrittenOnTheirElements()
+        {
+            var pipe = model.Add(new Pipe());
+            var other = model.Add(new Pipe());
+            // ScheduleDetailsProxy.UpdateElementsFromUnknownToSpecial passes the page's camelCase JSON on to ProxyHelper.
+            var articles = $"[{{\"isSpecial\":true,\"manufacturer\":\"Acme\",\"description\":\"Custom valve\",\"referenceNumber\":\"S-7\",\"elementUniqueIds\":\"{pipe.UniqueId}\"}}]";
+
+            Assert.True(await ProxyHelper.UpdateElementsFromUnknownToSpecial(articles));
+
+            Assert.Equal(("Yes", "Custom valve", "S-7"), (ParameterHelper.GetParameterValueAsString(pipe, Parameters.RFC_Special),
+                ParameterHelper.GetParameterValueAsString(pipe, Parameters.RFC_Description), ParameterHelper.GetParameterValueAsString(pipe, Parameters.RFC_Reference_Number)));
+            Assert.Equal("", ParameterHelper.GetParameterValueAsString(other, Parameters.RFC_Special));
+        }
+
+        // --- J7 Synchronize with Model
+
+        /// <summary>A fitting with its article data on the instance (GTIN) and the type (article number, manufacturer),
+        /// a part nested in it, a pipe, and an assembly holding the pipe.</summary>
+        private sealed class SyncModel
+        {
+            public readonly Element Elbow, Nested, Pipe;
+            public AssemblyInstance Assembly = null!;
+
+            public SyncModel(Model model)
+            {
+                var document = model.Document;
+                var elbowType = new FamilySymbol(document.Add(new Family { Name = "Elbow 90" })) { Name = "DN50" };
+                elbowType.AddParameter("Artikelnummer", StorageType.String, "EL 50 90");
+                elbowType.AddParameter("Manufacturer", StorageType.String, "Acme Fittings");
+                document.Add(elbowType, PipeFittings);
+                var elbow = new FamilyInstance { Name = "DN50" };
+                elbow.AddParameter("GTIN", StorageType.String, "8712345678906");
+                Elbow = document.Add(elbow, PipeFittings, elbowType.Id, model.Level.Id, new LocationPoint(new XYZ(1, 2, 0)));
+                var nestedType = document.Add(new FamilySymbol(document.Add(new Family { Name = "Gasket" })) { Name = "G50" }, PipeFittings);
+                Nested = document.Add(new FamilyInstance(superComponent: elbow) { Name = "G50" }, PipeFittings, nestedType.Id, model.Level.Id, new LocationPoint(new XYZ(1, 2, 0)));
+                var pipeType = document.Add(new PipeType { Name = "PVC" });
+                var pipe = new Pipe { Name = "PVC" };
+                pipe.AddParameter("Length", StorageType.Double, 10.0, isReadOnly: true);
+                pipe.AddParameter("Diameter", StorageType.Double, 50 / 304.8, BuiltInParameter.RBS_PIPE_DIAMETER_PARAM, true);
+                Pipe = document.Add(pipe, typeId: pipeType.Id, levelId: model.Level.Id, location: new LocationCurve(new Curve(new XYZ(0, 0, 0), new XYZ(10, 0, 0))));
+                document.ExecuteWithinTransaction("Assembly", () => Assembly = AssemblyInstance.Create(document, new List<ElementId> { Pipe.Id }, Pipe.Category.Id));
+            }
+        }
+
+        private Guid AddProject(string name)
+        {
+            var guid = Guid.NewGuid();
+            var project = fixture.Api.AddProject(guid, name);
+            (project.WorkNumber, project.City) = ("W-42", "Delft");
+            fixture.Api.AddDefaultParameter("gtin", "GTIN", 1);
+            fixture.Api.AddDefaultParameter("artikelnummer", "Artikelnummer", 1);
+            fixture.Api.AddDefaultParameter("fabrikant", "Manufacturer", 1);
+            // ScanModelProcess keeps the search parameters for the Revit session: start as a new session reading these.
+            typeof(ScanModelProcess).GetField("gtinIdentifiers", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
+            return guid;
+        }
+
+        private Result Synchronize(Guid projectGuid) => SyncHelper.Scan(model.Document, projectGuid, showProgress: false);
+
+        [Fact]
+        public void Synchronize_TheFirstSyncWritesTheProjectAndPostsEveryElementWithItsArticleDataTheAssemblyAndTheLog()
+        {
+            var sync = new SyncModel(model);
+            var projectGuid = AddProject("Tower");
+
+            Assert.True(SyncHelper.SetProjectDetails(model.Document, projectGuid));
+            Assert.Equal((projectGuid, "Tower", "W-42", "Delft"), (model.Document.GetProjectGuidValue(), ParameterHelper.Get(model.Document, Parameters.RFC_Project_Name.Guid),
+                ParameterHelper.Get(model.Document, Parameters.RFC_Work_Number.Guid), ParameterHelper.Get(model.Document, Parameters.RFC_City.Guid)));
+            App.SyncRequired.Remove(projectGuid);
+
+            Assert.Equal(Result.Succeeded, Synchronize(projectGuid));
+
+            var project = fixture.Api.GetProject(projectGuid);
+            Assert.Equal(new[] { sync.Elbow, sync.Nested, sync.Pipe }.Select(e => e.UniqueId).OrderBy(x => x), project.Elements.Keys.OrderBy(x => x));
+            var elbow = project.Elements[sync.Elbow.UniqueId];
+            Assert.Equal(("08712345678906", "EL5090", "Acme Fittings", "Elbow 90", "DN50", "Pipe Fittings", false),
+                (elbow.GTIN, elbow.ArticleNumber, elbow.Manufacturer, elbow.FamilyName, elbow.FamilyType, elbow.FamilyCategory, elbow.IsSystemFamily));
+            Assert.Equal(new XYZ(1, 2, 0).ToString(), elbow.LocationXYZ);
+            Assert.Equal(sync.Elbow.UniqueId, project.Elements[sync.Nested.UniqueId].ParentUniqueId);
+            var pipe = project.Elements[sync.Pipe.UniqueId];
+            Assert.Equal((true, "50", 3048, sync.Assembly.UniqueId), (pipe.IsSystemFamily, pipe.Size, pipe.Length, pipe.AssemblyInstanceUniqueId));
+            Assert.Equal(sync.Assembly.UniqueId, project.AssemblyTypes.Values.Single().AssemblyInstances.Single().UniqueId);
+            Assert.Equal((1, "Tester", false), (project.Project.ScanCount, project.Project.LastScannedBy, project.Project.IsScanInProgress));
+            Assert.Contains(project.PerformanceLogs, log => log.Area == "ScanElements");
+            Assert.False(App.SyncRequired[projectGuid]);
+        }
+
+        [Fact]
+        public void Synchronize_ASecondSyncSendsOnlyWhatChangedAndNothingWhileNoSyncIsRequired()
+        {
+            var sync = new SyncModel(model);
+            var projectGuid = AddProject("Second");
+            SyncHelper.SetProjectDetails(model.Document, projectGuid);
+            App.SyncRequired.Remove(projectGuid);
+            Assert.Equal(Result.Succeeded, Synchronize(projectGuid));
+            var elements = fixture.Api.GetProject(projectGuid).Elements;
+            var (firstElbow, firstPipe) = (elements[sync.Elbow.UniqueId], elements[sync.Pipe.UniqueId]);
+
+            model.Document.ExecuteWithinTransaction("Change", () =>
+            {
+                sync.Elbow.GetParameters("GTIN").Single().Set("08711111111111");
+                model.Document.Delete(new List<ElementId> { sync.Nested.Id });
+            });
+            Assert.Equal(Result.Succeeded, Synchronize(projectGuid));
+            Assert.Same(firstElbow, elements[sync.Elbow.UniqueId]);
+
+            App.SyncRequired[projectGuid] = true; // as App's DocumentChanged handler sets it
+            Assert.Equal(Result.Succeeded, Synchronize(projectGuid));
+
+            Assert.Equal("08711111111111", elements[sync.Elbow.UniqueId].GTIN);
+            Assert.False(elements.ContainsKey(sync.Nested.UniqueId));
+            Assert.Same(firstPipe, elements[sync.Pipe.UniqueId]);
+            Assert.Equal(2, fixture.Api.GetProject(projectGuid).Project.ScanCount);
+        }
+
+        [Fact]
+        public void Synchronize_AServerErrorFailsTheScanAndStillPostsThePerformanceLog()
+        {
+            new SyncModel(model);
+            var projectGuid = AddProject("Failing");
+            App.SyncRequired.Remove(projectGuid);
+            fixture.Api.FailingRoutes.Add("POST /api/scans/{projectGuid}/elements");
+            try
+            {
+                Assert.Equal(Result.Failed, Synchronize(projectGuid));
+            }
+            finally
+            {
+                fixture.Api.FailingRoutes.Clear();
+            }
+
+            var project = fixture.Api.GetProject(projectGuid);
+            Assert.Contains(project.PerformanceLogs, log => log.Area == "GetElementsFromPreviousScan");
+            Assert.Equal(0, project.Project.ScanCount);
+            Assert.False(App.SyncRequired.TryGetValue(projectGuid, out var required) && !required);
+        }
+
+        [Fact]
+        public void ProjectHelper_OnlyAnActiveProjectPassesAndAnInactiveOneOpensTheWarningPage()
+        {
+            var active = AddProject("Active");
+            var closed = Guid.NewGuid();
+            fixture.Api.AddProject(closed, "Closed", BomProjectStatus.Closed);
+
+            Assert.True(ProjectHelper.IsProjectActive(active, true));
+            Assert.False(ProjectHelper.IsProjectActive(closed, false));
+            Assert.False(ProjectHelper.IsProjectActive(Guid.NewGuid(), false));
+            Assert.False(ProjectHelper.IsProjectActive(Guid.Empty, true));
+            AssertOpensAWindow(() => ProjectHelper.IsProjectActive(closed, true));
+        }
+    }
+}
