@@ -8,9 +8,13 @@ namespace Bridania.Revit.AddIn.V5.Commands;
 
 [ExcludeFromCodeCoverage]
 [Transaction(TransactionMode.Manual)]
-public sealed class BccCommand : BaseCommand
+public class BccCommand : BaseCommand
 {
     private BaseWindow window;
+
+    private protected virtual string Route => Routes.BccProductModels;
+
+    private protected virtual string Title => WindowTitles.BimContent;
 
     protected override Result Execute(ExternalCommandData commandData)
     {
@@ -18,7 +22,7 @@ public sealed class BccCommand : BaseCommand
         {
             if (window == null || window.IsClosed)
             {
-                window = new BaseWindow(commandData.Application, Routes.BccProductModels, WindowTitles.BimContent);
+                window = new BaseWindow(commandData.Application, Route, Title);
             }
 
             // BccProxy hides the window while a content is inserted; show it again afterwards.

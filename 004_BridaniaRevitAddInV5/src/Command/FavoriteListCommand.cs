@@ -1,39 +1,15 @@
 using System.Diagnostics.CodeAnalysis;
 using Autodesk.Revit.Attributes;
-using Autodesk.Revit.UI;
-using Bridania.Revit.AddIn.V5.Helpers;
 using Bridania.Revit.AddIn.V5.Windows;
 
 namespace Bridania.Revit.AddIn.V5.Commands;
 
+/// <summary>The BIM content window on the user's favorite lists (same proxy as Content).</summary>
 [ExcludeFromCodeCoverage]
 [Transaction(TransactionMode.Manual)]
-public sealed class FavoriteListCommand : BaseCommand
+public sealed class FavoriteListCommand : BccCommand
 {
-    private BaseWindow window;
+    private protected override string Route => Routes.BccFavoriteList;
 
-    protected override Result Execute(ExternalCommandData commandData)
-    {
-        try
-        {
-            if (window == null || window.IsClosed)
-            {
-                window = new BaseWindow(commandData.Application, Routes.BccFavoriteList, WindowTitles.FavoriteList);
-            }
-
-            // BccProxy hides the window while a content is inserted; show it again afterwards.
-            window.ShowDialog();
-            if (window.Visibility == System.Windows.Visibility.Hidden)
-            {
-                Execute(commandData);
-            }
-
-            return Result.Succeeded;
-        }
-        catch (Exception exception)
-        {
-            TelemetryHandler.TelemetryClient.TrackException(exception);
-            throw;
-        }
-    }
+    private protected override string Title => WindowTitles.FavoriteList;
 }
