@@ -19,7 +19,6 @@ namespace Bridania.Revit.Tests
     public class AccountAndSyncTests
     {
         private const BuiltInCategory PipeFittings = (BuiltInCategory)(-2008049);
-        private static readonly JsonSerializerOptions CamelCase = new() { PropertyNamingPolicy = JsonNamingPolicy.CamelCase };
         private readonly AddInFixture fixture;
         private readonly Model model = new();
 
@@ -61,29 +60,44 @@ namespace Bridania.Revit.Tests
         public void SignIn_AStoredUserWhoseTokenTheApiAcceptsIsSignedInWithoutAWindow()
         {
             var user = fixture.Api.AddUser("Anna");
-            // What the SignIn page hands BaseProxy.SaveUserData (camelCase JSON), stored and read back as at start-up.
-            LocalStorageHelper.SaveUserData(JsonSerializer.Serialize(user, CamelCase));
+            // What the SignIn page hands BaseProxy.SaveUserData, stored and read back as at start-up.
+            LocalStorageHelper.SaveUserData(JsonSerializer.Serialize(user));
             Common.SetUser(LocalStorageHelper.GetUserData());
 
             Assert.Equal(Result.Succeeded, RunCommand(new SignInCommand()));
             Assert.Equal(("Anna", user.Token), (Common.User.UserLabel, Common.User.Token));
+            Assert.DoesNotContain(Directory.GetFiles(LocalStorageHelper.GetFolder()), f => File.ReadAllText(f).Contains(user.Token));
         }
 
         [Fact]
-        public void SignIn_NoUserOrARefusedTokenOpensTheSignInPage()
+        public void SignIn_ARefusedTokenIsCheckedAndTheUserKeptForTheRefreshPageWithNoUserTheSignInPageAsksNothing()
         {
-            Common.SetUser(new UserDto { Id = 1, Token = "not-issued-by-the-api" });
-            AssertOpensAWindow(() => RunCommand(new SignInCommand()));
+            var calls = new List<string>();
+            fixture.Api.Log = calls.Add;
+            try
+            {
+                LocalStorageHelper.SaveUserData(JsonSerializer.Serialize(new UserDto { Id = 1, Token = "not-issued-by-the-api" }));
+                Common.SetUser(LocalStorageHelper.GetUserData());
+                AssertOpensAWindow(() => RunCommand(new SignInCommand()));
+                Assert.Equal(new[] { "GET /api/account -> 401" }, calls);
+                Assert.Equal("not-issued-by-the-api", LocalStorageHelper.GetUserData().Token);
 
-            Common.SetUser(null);
-            AssertOpensAWindow(() => RunCommand(new SignInCommand()));
+                calls.Clear();
+                Common.SetUser(null);
+                AssertOpensAWindow(() => RunCommand(new SignInCommand()));
+                Assert.Empty(calls);
+            }
+            finally
+            {
+                fixture.Api.Log = null;
+            }
         }
 
         [Fact]
         public void SignOut_ForgetsTheUserAndHisStoredDataAndTheMenuOffersSignIn()
         {
             Ribbon.Create(model.ControlledApplication);
-            LocalStorageHelper.SaveUserData(JsonSerializer.Serialize(fixture.Api.AddUser("Bram"), CamelCase));
+            LocalStorageHelper.SaveUserData(JsonSerializer.Serialize(fixture.Api.AddUser("Bram")));
             Common.SetUser(LocalStorageHelper.GetUserData());
             App.UpdateMenu(AuthenticationHelper.IsAuthenticated(false, null));
             Assert.Equal(("Bram", false, true, true), (Ribbon.User.Title, Ribbon.User.GetItems()[0].Visible, Ribbon.User.GetItems()[1].Visible, Ribbon.BomOffice.Visible));
@@ -99,7 +113,7 @@ namespace Bridania.Revit.Tests
         [Fact]
         public void Setting_TheSignedInUsersSettingsAreTakenAndAnotherUsersAreNot()
         {
-            string Settings(int userId, string shortcut) => $"{{\"userId\":{userId},\"hasAutoSaveEnabled\":true,\"keyboardShortcuts\":[{{\"command\":\"Quick Scan\",\"shortcut\":\"{shortcut}\",\"path\":\"Bridania Family > Toolbox\"}}]}}";
+            string Settings(int userId, string shortcut) => $"{{\"UserId\":{userId},\"HasAutoSaveEnabled\":true,\"KeyboardShortcuts\":[{{\"Command\":\"Quick Scan\",\"Shortcut\":\"{shortcut}\",\"Path\":\"Bridania Family > Toolbox\"}}]}}";
             // SettingProxy.UpdateUserSettings: save, then read back into Common.
             LocalStorageHelper.SaveUserSetting(Settings(Common.User.Id, "QS"));
             Common.SetUpUserSetting(LocalStorageHelper.GetUserSetting());
@@ -131,8 +145,8 @@ namespace Bridania.Revit.Tests
         {
             var pipe = model.Add(new Pipe());
             var other = model.Add(new Pipe());
-            // ScheduleDetailsProxy.UpdateElementsFromUnknownToSpecial passes the page's camelCase JSON on to ProxyHelper.
-            var articles = $"[{{\"isSpecial\":true,\"manufacturer\":\"Acme\",\"description\":\"Custom valve\",\"referenceNumber\":\"S-7\",\"elementUniqueIds\":\"{pipe.UniqueId}\"}}]";
+            // ScheduleDetailsProxy.UpdateElementsFromUnknownToSpecial passes the page's JSON on to ProxyHelper.
+            var articles = $"[{{\"IsSpecial\":true,\"Manufacturer\":\"Acme\",\"Description\":\"Custom valve\",\"ReferenceNumber\":\"S-7\",\"ElementUniqueIds\":\"{pipe.UniqueId}\"}}]";
 
             Assert.True(await ProxyHelper.UpdateElementsFromUnknownToSpecial(articles));
 

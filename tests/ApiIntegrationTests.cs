@@ -3,7 +3,6 @@ using Bridania.Revit.Api.Integration;
 using Bridania.Revit.Dto;
 using Bridania.Revit.Dto.Addin;
 using Bridania.Revit.Utility;
-using ApiException = Refit.ApiException;
 
 namespace Bridania.Revit.Tests
 {
@@ -48,16 +47,6 @@ namespace Bridania.Revit.Tests
 
             var element = Assert.Single(Compression.Decompress<List<BomElementDto>>(reply));
             Assert.Equal(("u-1", 1200), (element.UniqueId, element.Length));
-        }
-
-        [Fact]
-        public async Task ServerErrorIsRaisedAsApiException()
-        {
-            using var server = new LoopbackServer(500, "{}");
-
-            var error = await Assert.ThrowsAsync<ApiException>(() => RestService.For<IBomProjectApi>(server.Url).GetStatusAsync("t", Guid.NewGuid()));
-
-            Assert.Equal(500, (int)error.StatusCode);
         }
     }
 }

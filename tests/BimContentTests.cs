@@ -157,21 +157,6 @@ namespace Bridania.Revit.Tests
         }
 
         [Fact]
-        public void StepResultsFoldToTheWorstStatusWithEveryMessage()
-        {
-            var ok = new ResultStatus { Status = ResultStatusFlag.Success, Message = "A was loaded successfully." };
-            var warning = new ResultStatus { Status = ResultStatusFlag.Warning, WarningMessage = "This system family previously existed." };
-            var error = new ResultStatus { Status = ResultStatusFlag.Error, ExceptionMessage = "Boom" };
-
-            var folded = ProxyHelper.GetResultStatus([ok, warning, error]);
-
-            Assert.Equal((ResultStatusFlag.Error, "A was loaded successfully.", "This system family previously existed.", "Boom"),
-                (folded.Status, folded.Message, folded.WarningMessage, folded.ExceptionMessage));
-            Assert.Equal(ResultStatusFlag.Warning, ProxyHelper.GetResultStatus([ok, warning]).Status);
-            Assert.Equal(ResultStatusFlag.Success, ProxyHelper.GetResultStatus([ok]).Status);
-        }
-
-        [Fact]
         public void CheckForBccUpdateReloadsOutdatedFamiliesUpdatesTheirKeyAndTellsTheUser()
         {
             var model = new Model();

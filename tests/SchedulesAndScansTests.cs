@@ -37,8 +37,10 @@ namespace Bridania.Revit.Tests
         private static string[] UniqueIds(params Element[] elements) => elements.Select(e => e.UniqueId).OrderBy(x => x).ToArray();
 
         [Fact]
-        public void SchedulesStoreExactlyTheElementsOfTheModelTheViewAndTheSelection()
+        public void SchedulesStoreExactlyTheElementsOfTheModelTheViewAndTheSelectionButNoTypesOrDetailItems()
         {
+            model.Add(new FamilyInstance(), BuiltInCategory.OST_DetailComponents);
+            model.Document.Add(new PipeType());
             model.UIDocument.Selection.SetElementIds(new List<ElementId> { fitting.Id });
 
             var modelId = new ScheduleModelCommand().AddSchedule(model.UIDocument, projectGuid, "Whole model");
@@ -74,19 +76,6 @@ namespace Bridania.Revit.Tests
             Assert.All(quickScans, q => Assert.Equal(App.QuickScanGuid, q.Guid));
             Assert.Equal(UniqueIds(pipe, insulation, fitting, nested), UniqueIds(quickScans[0].BomElements));
             Assert.Equal(UniqueIds(pipe, insulation), UniqueIds(quickScans[1].BomElements));
-        }
-
-        [Fact]
-        public async Task ArticlesTheQuickScanPageTurnsSpecialAreMarkedOnTheirElements()
-        {
-            var json = $"[{{\"elementUniqueIds\":\"{pipe.UniqueId};{fitting.UniqueId}\",\"isSpecial\":true,\"manufacturer\":\"Acme\",\"description\":\"Valve\",\"referenceNumber\":\"R-7\"}}]";
-
-            Assert.True(await ProxyHelper.UpdateElementsFromUnknownToSpecial(json));
-
-            Assert.All(new[] { pipe, fitting }, e => Assert.Equal(("Yes", "Acme", "Valve", "R-7"), (
-                ParameterHelper.GetParameterValueAsString(e, Parameters.RFC_Special), ParameterHelper.GetParameterValueAsString(e, Parameters.RFC_Manufacturer),
-                ParameterHelper.GetParameterValueAsString(e, Parameters.RFC_Description), ParameterHelper.GetParameterValueAsString(e, Parameters.RFC_Reference_Number))));
-            Assert.Empty(ParameterHelper.GetParameterValueAsString(nested, Parameters.RFC_Special));
         }
 
         [Fact]

@@ -17,9 +17,6 @@ internal static class LocalStorageHelper
     private const string UserSettingFileName = "userSetting.json";
     private const string EncryptionKey = Constants.AddInFolder;
 
-    // The pages send camelCase JSON.
-    private static readonly JsonSerializerOptions JsonOptions = new() { PropertyNameCaseInsensitive = true };
-
     internal static string GetFolder()
     {
         var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Constants.AddInFolder);
@@ -35,7 +32,7 @@ internal static class LocalStorageHelper
             return null;
         }
 
-        return JsonSerializer.Deserialize<UserDto>(EncryptionHelper.DecryptString(EncryptionKey, File.ReadAllText(filePath)), JsonOptions);
+        return JsonSerializer.Deserialize<UserDto>(EncryptionHelper.DecryptString(EncryptionKey, File.ReadAllText(filePath)));
     }
 
     internal static void SaveUserData(string userData)
@@ -51,7 +48,7 @@ internal static class LocalStorageHelper
     internal static UserSettingDto GetUserSetting()
     {
         var filePath = Path.Combine(GetFolder(), UserSettingFileName);
-        return File.Exists(filePath) ? JsonSerializer.Deserialize<UserSettingDto>(File.ReadAllText(filePath), JsonOptions) : null;
+        return File.Exists(filePath) ? JsonSerializer.Deserialize<UserSettingDto>(File.ReadAllText(filePath)) : null;
     }
 
     internal static void SaveUserSetting(string userSetting)

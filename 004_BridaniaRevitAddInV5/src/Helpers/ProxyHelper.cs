@@ -40,7 +40,7 @@ internal static class ProxyHelper
     /// </summary>
     internal static async Task<bool> UpdateElementsFromUnknownToSpecial(string articlesJson)
     {
-        var articles = JsonSerializer.Deserialize<List<BomArticleDto>>(articlesJson, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
+        var articles = JsonSerializer.Deserialize<List<BomArticleDto>>(articlesJson);
 
         return await RevitTask.RunAsync(app => ParameterHelper.UpdateParametersForSpecialArticleElements(app.ActiveUIDocument.Document, articles));
     }

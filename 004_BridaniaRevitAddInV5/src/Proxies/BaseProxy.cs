@@ -67,7 +67,7 @@ namespace Bridania.Revit.AddIn.V5.Proxies
                 return;
             }
 
-            var bomProject = JsonSerializer.Deserialize<BomProjectDto>(bomProjectData, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
+            var bomProject = JsonSerializer.Deserialize<BomProjectDto>(bomProjectData);
 
             if (bomProject == null)
             {
