@@ -51,6 +51,7 @@ namespace Bridania.Revit.Tests
                 User.AddItem(new PushButtonData("SignOutButton", "Sign Out", "", typeof(SignOutCommand).FullName));
                 BomOffice = application.CreateRibbonPanel("Bridania Family", "BOM office");
                 BomOffice.AddItem(new PushButtonData("ScanModelButton", "Synchronize\nwith Model", "", typeof(ScanModelCommand).FullName));
+                BomOffice.AddItem(new PushButtonData("ScheduleButton", "Schedule List", "", typeof(ScheduleCommand).FullName));
                 panels.Clear();
                 panels.AddRange(new[] { User, BomOffice });
             }
@@ -205,6 +206,9 @@ namespace Bridania.Revit.Tests
         {
             var sync = new SyncModel(model);
             var projectGuid = AddProject("Tower");
+            // ScanModelCommand first saves the modified model (auto-save on): a new model has no file yet and goes on unsaved.
+            DocumentHelper.ValidateChanges(model.Document, true);
+            Assert.True(model.Document.IsModified);
 
             Assert.True(SyncHelper.SetProjectDetails(model.Document, projectGuid));
             Assert.Equal((projectGuid, "Tower", "W-42", "Delft"), (model.Document.GetProjectGuidValue(), ParameterHelper.Get(model.Document, Parameters.RFC_Project_Name.Guid),
@@ -226,6 +230,10 @@ namespace Bridania.Revit.Tests
             Assert.Equal((1, "Tester", false), (project.Project.ScanCount, project.Project.LastScannedBy, project.Project.IsScanInProgress));
             Assert.Contains(project.PerformanceLogs, log => log.Area == "ScanElements");
             Assert.False(App.SyncRequired[projectGuid]);
+
+            model.Document.PathName = Path.Combine(Path.GetTempPath(), "Tower.rvt");
+            DocumentHelper.ValidateChanges(model.Document, true);
+            Assert.False(model.Document.IsModified);
         }
 
         [Fact]
@@ -290,6 +298,16 @@ namespace Bridania.Revit.Tests
             Assert.False(ProjectHelper.IsProjectActive(Guid.NewGuid(), false));
             Assert.False(ProjectHelper.IsProjectActive(Guid.Empty, true));
             AssertOpensAWindow(() => ProjectHelper.IsProjectActive(closed, true));
+
+            // A view activation with a stored token that the API refuses: the project's buttons go off, nothing is thrown.
+            Ribbon.Create(model.ControlledApplication);
+            SyncHelper.SetProjectDetails(model.Document, active);
+            App.UpdateMenu(AuthenticationHelper.IsAuthenticated(false, null), model.Document, false);
+            Assert.True(Ribbon.BomOffice.GetItems()[1].Enabled);
+            Common.SetUser(new UserDto { Id = 1, Token = "expired" });
+            Assert.False(ProjectHelper.IsProjectActive(active, true));
+            App.UpdateMenu(AuthenticationHelper.IsAuthenticated(false, null), model.Document, false);
+            Assert.False(Ribbon.BomOffice.GetItems()[1].Enabled);
         }
     }
 }

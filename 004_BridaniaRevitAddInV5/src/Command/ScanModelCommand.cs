@@ -13,7 +13,10 @@ public class ScanModelCommand : BaseCommand
 {
     private bool isFirstSync;
 
-    protected override Result Execute(ExternalCommandData commandData)
+    protected override Result Execute(ExternalCommandData commandData) => Synchronize(commandData);
+
+    // Retry repeats the synchronization only: a derived command's follow-up runs once, after its base.Execute.
+    private Result Synchronize(ExternalCommandData commandData)
     {
         try
         {
@@ -62,7 +65,7 @@ public class ScanModelCommand : BaseCommand
 
             if (retryWindow.IsRetryTheSynchronize)
             {
-                return Execute(commandData);
+                return Synchronize(commandData);
             }
 
             return Result.Failed;

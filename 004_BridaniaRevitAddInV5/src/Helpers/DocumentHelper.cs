@@ -9,10 +9,11 @@ internal static class DocumentHelper
 {
     /// <summary>
     /// Saves a modified document: at once when the user's auto-save setting is on, else when the user agrees.
+    /// A model never saved to a file (no path: Revit's Save would throw) goes on unsaved.
     /// </summary>
     internal static void ValidateChanges(Document document, bool autoSave)
     {
-        if (document.IsModified && (autoSave || AskToSave()))
+        if (document.IsModified && !string.IsNullOrEmpty(document.PathName) && (autoSave || AskToSave()))
         {
             document.Save();
         }

@@ -12,6 +12,7 @@ internal static class ProjectHelper
     /// <summary>
     /// True when the BOM office project is active. When it is not (closed, deleted, or not the user's) and
     /// showWarning is set, the ProjectWarning page lets the user open the project, link another one or reset the link.
+    /// A refused token counts as not active, with no window: the commands send the user to the RefreshAccessToken page.
     /// </summary>
     internal static bool IsProjectActive(Guid projectGuid, bool showWarning)
     {
@@ -20,7 +21,15 @@ internal static class ProjectHelper
             return false;
         }
 
-        var status = RestService.For<IBomProjectApi>(Urls.ApiUrl).GetStatusAsync(Common.User?.Token, projectGuid).GetAwaiter().GetResult();
+        BomProjectStatus status;
+        try
+        {
+            status = RestService.For<IBomProjectApi>(Urls.ApiUrl).GetStatusAsync(Common.User?.Token, projectGuid).GetAwaiter().GetResult();
+        }
+        catch (Refit.ApiException e) when (e.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+        {
+            return false;
+        }
 
         if (status != BomProjectStatus.Active && showWarning)
         {
