@@ -101,6 +101,15 @@ namespace Bridania.Revit.Tests
             var ifc = Encoding.UTF8.GetString(fixture.Api.GetProject(projectGuid).AssemblyDocuments["PF-01"].Content);
             Assert.Contains(pipe.UniqueId, ifc);
             Assert.DoesNotContain(otherPipe.UniqueId, ifc);
+
+            // An equal copy gets the first one's assembly type (as in Revit), so both carry its name: the copy gets the views.
+            int ViewsOf(ElementId assemblyId) => new FilteredElementCollector(model.Document).OfClass(typeof(View)).Cast<View>().Count(v => v.AssociatedAssemblyInstanceId == assemblyId);
+            var viewCount = ViewsOf(assembly.Id);
+            var (copyPipe, copyElbow) = (AddPipe(0, 3, 20), AddElbow(3, 20));
+            var copyInfo = new CreateAssemblyDto { AssemblyName = "PF-02", AssemblyTemplateId = template.Id };
+            Assert.Equal(ResultStatusFlag.Success, AssemblyHelper.CreateAssembly(model.Document, copyInfo, Articles(copyPipe, copyElbow)).Status);
+            Assert.Equal(ResultStatusFlag.Success, AssemblyHelper.CreateAssemblyView(model.Document, copyInfo).Status);
+            Assert.Equal((viewCount, viewCount), (ViewsOf(assembly.Id), ViewsOf(copyPipe.AssemblyInstanceId)));
         }
 
         [Fact]
@@ -203,34 +212,40 @@ namespace Bridania.Revit.Tests
         }
 
         [Fact]
-        public void AGroupOfWhichNoAssemblyCanBeMadeIsReported()
+        public void AGroupOfWhichNoAssemblyCanBeMadeIsReportedAndStaysOneWhoseElementsAreAllInAssembliesIsUngrouped()
         {
             var (groups, members) = Risers();
-            var busy = model.Add(new GroupType { Name = "Busy" });
-            var busyPipe = AddPipe(30, 33);
-            var busyGroup = model.Document.Add(new Group(new List<ElementId> { busyPipe.Id }), typeId: busy.Id);
-            Assembly("PF-A", busyPipe);
+            var collector = model.Add(new GroupType { Name = "Collector" });
+            var (inAssembly, free) = (AddPipe(30, 33), AddPipe(30, 33, 5));
+            var collectors = new[] { inAssembly, free }.Select(p => model.Document.Add(new Group(new List<ElementId> { p.Id }), typeId: collector.Id));
+            Assembly("PF-A", inAssembly);
             var wrongCategory = new Dictionary<string, int> { ["Riser"] = (int)BuiltInCategory.OST_TitleBlocks };
+            var all = groups.Concat(collectors).ToList();
 
-            var results = GroupHelper.ConvertToAssembly(model.Document, groups.Append(busyGroup).ToList(), wrongCategory);
+            // As GroupToAssemblyProxy: convert, then ungroup the groups whose name has no result.
+            var results = GroupHelper.ConvertToAssembly(model.Document, all, wrongCategory);
+            GroupHelper.UngroupAndDelete(model.Document, all.Where(g => !results.Exists(r => r.GroupName == g.Name)).Select(g => g.UniqueId).ToList());
 
-            Assert.Equal(new[] { "Busy", "Riser", "Riser", "Riser" }, results.Select(r => r.GroupName).OrderBy(x => x));
+            Assert.Equal(new[] { "Riser", "Riser", "Riser" }, results.Select(r => r.GroupName));
             Assert.All(results, r => Assert.Equal(ResultStatusFlag.Failed, r.ResultStatus.Status));
-            Assert.All(members.SelectMany(m => m), e => Assert.Equal(ElementId.InvalidElementId, e.AssemblyInstanceId));
+            Assert.All(members.SelectMany(m => m), e => Assert.Equal((ElementId.InvalidElementId, true), (e.AssemblyInstanceId, e.GroupId != ElementId.InvalidElementId)));
+            Assert.NotEqual(ElementId.InvalidElementId, free.AssemblyInstanceId);
+            Assert.Equal((ElementId.InvalidElementId, ElementId.InvalidElementId), (inAssembly.GroupId, free.GroupId));
         }
 
         [Fact]
-        public void ActionCountsTheAssemblysConnectionsAndCuttingsPerMaterialCategoryAndSize()
+        public void ActionCountsTheConnectionsAndCuttingsOfOnePrefabPerMaterialCategoryAndSize()
         {
             fixture.Api.AddArticle(new BomArticleDto { IsSystemFamily = true, FamilyType = "PVC-U", Size = "50", IsCuttable = true, MaterialValueCode = "PVC" });
-            var pipe = AddPipe(0, 3);
-            var elbow = AddElbow(3);
-            var pipe2 = AddPipe(3, 6);
-            var outside = AddPipe(6, 9);
-            Connectors(pipe)[1].ConnectTo(Connectors(elbow)[0]);
-            Connectors(elbow)[1].ConnectTo(Connectors(pipe2)[0]);
-            Connectors(pipe2)[1].ConnectTo(Connectors(outside)[0]);
-            Assembly("PF-A", pipe, elbow, pipe2);
+            // Two equal copies of the prefab (one assembly type), each joined on site to a pipe outside it.
+            foreach (var y in new[] { 0.0, 5.0 })
+            {
+                var (pipe, elbow, pipe2, outside) = (AddPipe(0, 3, y), AddElbow(3, y), AddPipe(3, 6, y), AddPipe(6, 9, y));
+                Connectors(pipe)[1].ConnectTo(Connectors(elbow)[0]);
+                Connectors(elbow)[1].ConnectTo(Connectors(pipe2)[0]);
+                Connectors(pipe2)[1].ConnectTo(Connectors(outside)[0]);
+                Assembly("PF-A", pipe, elbow, pipe2);
+            }
             Rescan();
 
             var result = AssemblyHelper.CountAssemblyAction(model.Document, "PF-A");

@@ -111,7 +111,8 @@ internal static class AssemblyHelper
     {
         try
         {
-            var assemblyInstance = GetAssemblyInstance(doc, createAssembly.AssemblyName);
+            // The assembly CreateAssembly has just made: Revit gives an equal older assembly's type, so that one has the name too.
+            var assemblyInstance = GetAllAssemblyInstances(doc).Where(x => x.AssemblyTypeName == createAssembly.AssemblyName).OrderBy(x => x.Id.Value).LastOrDefault();
             if (!assemblyInstance.AllowsAssemblyViewCreation())
             {
                 return new ResultStatus { Status = ResultStatusFlag.Warning, WarningMessage = "The assembly does not allow views." };
@@ -329,11 +330,11 @@ internal static class AssemblyHelper
     }
 
     /// <summary>
-    /// Counts, per material, category and size, the connections and cuttings the assembly's elements need to be made
-    /// (from the assembly's articles in the BOM) and sends them to the API.
-    /// A joint between two elements of the assembly counts once (for the uncuttable element, e.g. the fitting, else
-    /// for the first by unique id); a joint to an element outside the assembly is a broken connection (made on site).
-    /// Each cuttable element (a pipe piece cut to length) counts one cutting.
+    /// Counts, per material, category and size, the connections and cuttings one prefab of the assembly needs to be made
+    /// (from the assembly's articles in the BOM) and sends them to the API. Equal copies of a prefab share its assembly type,
+    /// so only the elements of one instance are counted. A joint between two of its elements counts once (for the
+    /// uncuttable element, e.g. the fitting, else for the first by unique id); a joint to an element outside the assembly
+    /// is made on site and not counted. Each cuttable element (a pipe piece cut to length) counts one cutting.
     /// </summary>
     internal static ResultStatus CountAssemblyAction(Document doc, string assemblyName)
     {
@@ -342,19 +343,19 @@ internal static class AssemblyHelper
             var projectGuid = ParameterHelper.GetProjectGuidValue(doc);
             var bomArticles = RestService.For<IBomArticleApi>(Urls.ApiUrl)
                 .GetByAssemblyAsync(Common.User?.Token, projectGuid, assemblyName).GetAwaiter().GetResult();
+            var assemblyInstanceId = GetAssemblyInstance(doc, assemblyName)?.Id;
 
             var articleByUniqueId = new Dictionary<string, BomArticleDto>();
-            bomArticles.ForEach(a => a.GetElementUniqueIds().ToList().ForEach(id => articleByUniqueId[id] = a));
+            bomArticles.ForEach(a => a.GetElementUniqueIds().Where(id => doc.GetElement(id)?.AssemblyInstanceId == assemblyInstanceId)
+                .ToList().ForEach(id => articleByUniqueId[id] = a));
 
             var assemblyActions = articleByUniqueId
-                .Select(x => CreateAssemblyAction(doc, x.Key, x.Value, articleByUniqueId))
-                .Where(x => x is not null).ToList();
+                .Select(x => CreateAssemblyAction(doc, x.Key, x.Value, articleByUniqueId)).ToList();
 
             var result = assemblyActions
                 .Where(x => x.CuttingCount > 0)
                 .Select(x => (x.MaterialValueCode, x.FamilyCategory, x.Size, Connections: 0, Cuttings: x.CuttingCount))
                 .Concat(assemblyActions.SelectMany(x => x.ConnectedUniqueIdsAndSize.Values
-                    .Where(c => c.IsConnected)
                     .Select(c => (x.MaterialValueCode, x.FamilyCategory, c.Size, Connections: 1, Cuttings: 0))))
                 .GroupBy(x => (x.MaterialValueCode, x.FamilyCategory, x.Size))
                 .Select(x => new AssemblyActionDto
@@ -382,15 +383,10 @@ internal static class AssemblyHelper
         }
     }
 
-    private static AssemblyAction? CreateAssemblyAction(Document doc, string uniqueId, BomArticleDto bomArticle,
+    private static AssemblyAction CreateAssemblyAction(Document doc, string uniqueId, BomArticleDto bomArticle,
         Dictionary<string, BomArticleDto> articleByUniqueId)
     {
         var element = doc.GetElement(uniqueId);
-        if (element is null)
-        {
-            return null;
-        }
-
         var connectors = element switch
         {
             FamilyInstance familyInstance => familyInstance.MEPModel?.ConnectorManager?.Connectors,
@@ -398,47 +394,31 @@ internal static class AssemblyHelper
             _ => null
         };
 
-        // The joints this element accounts for, and its broken connections.
+        // The joints with other elements of the assembly that this element accounts for.
         var connections = new Dictionary<string, Connection>();
         foreach (Connector connector in (System.Collections.IEnumerable?)connectors ?? Array.Empty<Connector>())
         {
             foreach (Connector reference in connector.AllRefs)
             {
                 var owner = reference.Owner;
-                if (owner is null || owner.Id == element.Id || owner.Category is null || connections.ContainsKey(owner.UniqueId))
+                if (owner is null || owner.Id == element.Id || connections.ContainsKey(owner.UniqueId)
+                    || !articleByUniqueId.TryGetValue(owner.UniqueId, out var ownerArticle)
+                    || !CountsJoint(uniqueId, bomArticle, owner.UniqueId, ownerArticle))
                 {
                     continue;
                 }
 
-                var inAssembly = articleByUniqueId.TryGetValue(owner.UniqueId, out var ownerArticle);
-                if (inAssembly && !CountsJoint(uniqueId, bomArticle, owner.UniqueId, ownerArticle))
-                {
-                    continue;
-                }
-
-                connections[owner.UniqueId] = new Connection
-                {
-                    Size = ownerArticle?.Size ?? bomArticle.Size,
-                    IsConnected = inAssembly,
-                    IsBrokenConnection = !inAssembly
-                };
+                connections[owner.UniqueId] = new Connection { Size = ownerArticle.Size ?? bomArticle.Size };
             }
         }
 
         return new AssemblyAction
         {
-            UniqueId = uniqueId,
-            ParentUniqueId = ElementHelper.GetParentUniqueId(element),
             ConnectedUniqueIdsAndSize = connections,
             Size = bomArticle.Size,
-            Sizes = bomArticle.Sizes,
-            GLN = bomArticle.GLN,
-            ArticleNumber = bomArticle.ArticleNumber,
             MaterialValueCode = bomArticle.MaterialValueCode,
             FamilyCategory = bomArticle.FamilyCategory,
-            ActualFamilyCategory = element.Category?.Name,
-            CuttingCount = bomArticle.IsCuttable ? 1 : 0,
-            ConnectionCount = connections.Values.Count(x => x.IsConnected)
+            CuttingCount = bomArticle.IsCuttable ? 1 : 0
         };
     }
 

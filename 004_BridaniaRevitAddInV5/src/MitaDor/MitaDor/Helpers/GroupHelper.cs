@@ -181,8 +181,7 @@ namespace Bridania.Revit.AddIn.V5.Helpers
             ElementId categoryId,
             IEnumerable<Element> elements)
         {
-            // Reported unless an assembly is made, so that the group is not ungrouped and deleted for nothing.
-            var result = new GroupToAssemblyResult() { ResultStatus = new ResultStatus() { Status = ResultStatusFlag.Failed, Message = "No assembly can be made of the group's elements." }, GroupName = groupName };
+            var result = new GroupToAssemblyResult();
             var assemblyInstances = AssemblyHelper.GetAllAssemblyInstances(doc);
             var elementsInAssembly = AssemblyHelper.GetElementsInAssembly(elements, assemblyInstances);
             var notElementsInAssembly = elements.Where(e => !elementsInAssembly.Any(eai => eai.Id == e.Id));
@@ -198,7 +197,6 @@ namespace Bridania.Revit.AddIn.V5.Helpers
                         {
                             assemblyInstance = AssemblyInstance.Create(doc, elementIds, categoryId);
                         });
-                        result = new GroupToAssemblyResult();
                         if (!mirrorGroupNames.Contains(assemblyInstance?.AssemblyTypeName))
                         {
                             var assemblyTypeName = string.Empty;
@@ -216,6 +214,11 @@ namespace Bridania.Revit.AddIn.V5.Helpers
                                 assemblyInstance.AssemblyTypeName = assemblyTypeName;
                             });
                         }
+                    }
+                    else
+                    {
+                        // Reported, so that the group is not ungrouped and deleted for nothing.
+                        result = new GroupToAssemblyResult() { ResultStatus = new ResultStatus() { Status = ResultStatusFlag.Failed, Message = "No assembly can be made of the group's elements." }, GroupName = groupName };
                     }
                 }
                 catch (Exception e)
