@@ -346,7 +346,7 @@ internal static class AssemblyHelper
             var assemblyInstanceId = GetAssemblyInstance(doc, assemblyName)?.Id;
 
             var articleByUniqueId = new Dictionary<string, BomArticleDto>();
-            bomArticles.ForEach(a => a.GetElementUniqueIds().Where(id => doc.GetElement(id)?.AssemblyInstanceId == assemblyInstanceId)
+            bomArticles.ForEach(a => a.GetElementUniqueIds().Where(id => doc.GetElement(id) is { } element && element.AssemblyInstanceId == assemblyInstanceId)
                 .ToList().ForEach(id => articleByUniqueId[id] = a));
 
             var assemblyActions = articleByUniqueId
