@@ -95,6 +95,16 @@ namespace Bridania.Revit.Tests
         }
 
         [Fact]
+        public void EncryptingTheSameTextTwiceGivesTwoCipherTextsThatBothDecryptToIt()
+        {
+            const string text = "the same sixteen bytes, and more";
+            var (first, second) = (EncryptionHelper.EncryptString("key", text), EncryptionHelper.EncryptString("key", text));
+
+            Assert.NotEqual(first, second);
+            Assert.Equal((text, text), (EncryptionHelper.DecryptString("key", first), EncryptionHelper.DecryptString("key", second)));
+        }
+
+        [Fact]
         public void SignOut_ForgetsTheUserAndHisStoredDataAndTheMenuOffersSignIn()
         {
             Ribbon.Create(model.ControlledApplication);
@@ -176,13 +186,18 @@ namespace Bridania.Revit.Tests
                 elbow.AddParameter("GTIN", StorageType.String, "8712345678906");
                 Elbow = document.Add(elbow, PipeFittings, elbowType.Id, model.Level.Id, new LocationPoint(new XYZ(1, 2, 0)));
                 var nestedType = document.Add(new FamilySymbol(document.Add(new Family { Name = "Gasket" })) { Name = "G50" }, PipeFittings);
-                Nested = document.Add(new FamilyInstance(superComponent: elbow) { Name = "G50" }, PipeFittings, nestedType.Id, model.Level.Id, new LocationPoint(new XYZ(1, 2, 0)));
+                Nested = document.Add(new FamilyInstance(superComponent: elbow) { Name = "G50" }, PipeFittings, nestedType.Id, model.Level.Id); // no location of its own
                 var pipeType = document.Add(new PipeType { Name = "PVC" });
+                Pipe = AddPipe(model, pipeType.Id, 0);
+                document.ExecuteWithinTransaction("Assembly", () => Assembly = AssemblyInstance.Create(document, new List<ElementId> { Pipe.Id }, Pipe.Category.Id));
+            }
+
+            public static Element AddPipe(Model model, ElementId pipeTypeId, double y)
+            {
                 var pipe = new Pipe { Name = "PVC" };
                 pipe.AddParameter("Length", StorageType.Double, 10.0, isReadOnly: true);
                 pipe.AddParameter("Diameter", StorageType.Double, 50 / 304.8, BuiltInParameter.RBS_PIPE_DIAMETER_PARAM, true);
-                Pipe = document.Add(pipe, typeId: pipeType.Id, levelId: model.Level.Id, location: new LocationCurve(new Curve(new XYZ(0, 0, 0), new XYZ(10, 0, 0))));
-                document.ExecuteWithinTransaction("Assembly", () => Assembly = AssemblyInstance.Create(document, new List<ElementId> { Pipe.Id }, Pipe.Category.Id));
+                return model.Document.Add(pipe, typeId: pipeTypeId, levelId: model.Level.Id, location: new LocationCurve(new Curve(new XYZ(0, y, 0), new XYZ(10, y, 0))));
             }
         }
 
@@ -222,7 +237,7 @@ namespace Bridania.Revit.Tests
             var elbow = project.Elements[sync.Elbow.UniqueId];
             Assert.Equal(("08712345678906", "EL5090", "Acme Fittings", "Elbow 90", "DN50", "Pipe Fittings", false),
                 (elbow.GTIN, elbow.ArticleNumber, elbow.Manufacturer, elbow.FamilyName, elbow.FamilyType, elbow.FamilyCategory, elbow.IsSystemFamily));
-            Assert.Equal(new XYZ(1, 2, 0).ToString(), elbow.LocationXYZ);
+            Assert.Equal((new XYZ(1, 2, 0).ToString(), null), (elbow.LocationXYZ, project.Elements[sync.Nested.UniqueId].LocationXYZ));
             Assert.Equal(sync.Elbow.UniqueId, project.Elements[sync.Nested.UniqueId].ParentUniqueId);
             var pipe = project.Elements[sync.Pipe.UniqueId];
             Assert.Equal((true, "50", 3048, sync.Assembly.UniqueId), (pipe.IsSystemFamily, pipe.Size, pipe.Length, pipe.AssemblyInstanceUniqueId));
@@ -240,17 +255,22 @@ namespace Bridania.Revit.Tests
         public void Synchronize_ASecondSyncSendsOnlyWhatChangedAndNothingWhileNoSyncIsRequired()
         {
             var sync = new SyncModel(model);
+            // An equal copy of the assembly: a second instance of its type.
+            var copy = SyncModel.AddPipe(model, sync.Pipe.GetTypeId(), 5);
+            AssemblyInstance copyAssembly = null!;
+            model.Document.ExecuteWithinTransaction("Assembly", () => copyAssembly = AssemblyInstance.Create(model.Document, new List<ElementId> { copy.Id }, copy.Category.Id));
             var projectGuid = AddProject("Second");
             SyncHelper.SetProjectDetails(model.Document, projectGuid);
             App.SyncRequired.Remove(projectGuid);
             Assert.Equal(Result.Succeeded, Synchronize(projectGuid));
             var elements = fixture.Api.GetProject(projectGuid).Elements;
             var (firstElbow, firstPipe) = (elements[sync.Elbow.UniqueId], elements[sync.Pipe.UniqueId]);
+            Assert.Equal(2, fixture.Api.GetProject(projectGuid).AssemblyTypes.Values.Single().AssemblyInstances.Count());
 
             model.Document.ExecuteWithinTransaction("Change", () =>
             {
                 sync.Elbow.GetParameters("GTIN").Single().Set("08711111111111");
-                model.Document.Delete(new List<ElementId> { sync.Nested.Id });
+                model.Document.Delete(new List<ElementId> { sync.Nested.Id, copyAssembly.Id, copy.Id });
             });
             Assert.Equal(Result.Succeeded, Synchronize(projectGuid));
             Assert.Same(firstElbow, elements[sync.Elbow.UniqueId]);
@@ -261,6 +281,7 @@ namespace Bridania.Revit.Tests
             Assert.Equal("08711111111111", elements[sync.Elbow.UniqueId].GTIN);
             Assert.False(elements.ContainsKey(sync.Nested.UniqueId));
             Assert.Same(firstPipe, elements[sync.Pipe.UniqueId]);
+            Assert.Equal(sync.Assembly.UniqueId, fixture.Api.GetProject(projectGuid).AssemblyTypes.Values.Single().AssemblyInstances.Single().UniqueId);
             Assert.Equal(2, fixture.Api.GetProject(projectGuid).Project.ScanCount);
         }
 

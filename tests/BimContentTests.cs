@@ -127,6 +127,11 @@ namespace Bridania.Revit.Tests
             var routing = pipeType.RoutingPreferenceManager;
             Assert.Equal(("RFC_Default Material", "PE Elbow 90"), (routing.GetRule(RoutingPreferenceRuleGroupType.Segments, 0).Description, routing.GetRule(RoutingPreferenceRuleGroupType.Elbows, 0).Description));
             Assert.Equal(dto.RoutingPreference.Connectors[0].FamilySymbolUniqueId, new FilteredElementCollector(model.Document).OfClass(typeof(FamilySymbol)).Single().UniqueId);
+
+            // The existing type asked for again with a content that has no segment yet: the rules are renewed, no size is lost.
+            dto.RoutingPreference.SegmentAndSizes[0].Content = "SDR 17";
+            Assert.DoesNotContain(Step<List<ResultStatus>>("LoadBimContentsAndAddRules", model.UIApplication, dto, routing), r => r.Status == ResultStatusFlag.Error);
+            Assert.Equal(("PE Elbow 90", 3), (routing.GetRule(RoutingPreferenceRuleGroupType.Elbows, 0).Description, segment.GetSizes().Count));
         }
 
         [Fact]
@@ -149,11 +154,15 @@ namespace Bridania.Revit.Tests
         {
             var model = new Model();
             model.Add(new PipeType { Name = "PE 100" });
+            // CreateDuctTypes and CreateFlexDuctTypes make a type of the same name for each shape the sizes need.
             model.Add(new Autodesk.Revit.DB.Mechanical.DuctType(ConnectorProfileType.Rectangular) { Name = "Galvanised" });
+            model.Add(new Autodesk.Revit.DB.Mechanical.DuctType(ConnectorProfileType.Round) { Name = "Galvanised" });
+            model.Add(new Autodesk.Revit.DB.Mechanical.FlexDuctType(ConnectorProfileType.Rectangular) { Name = "Flex" });
+            model.Add(new Autodesk.Revit.DB.Mechanical.FlexDuctType(ConnectorProfileType.Round) { Name = "Flex" });
             bool Exists(string name, SystemFamilyType type) => SystemFamilyHelper.IsFamilyTypeExist(model.Document, name, type);
 
-            Assert.Equal(new[] { true, false, true, false },
-                new[] { Exists("pe 100", SystemFamilyType.Pipe), Exists("PE 100", SystemFamilyType.FlexPipe), Exists("Galvanised", SystemFamilyType.Duct), Exists("PE 100", SystemFamilyType.Duct) });
+            Assert.Equal(new[] { true, false, true, false, true },
+                new[] { Exists("pe 100", SystemFamilyType.Pipe), Exists("PE 100", SystemFamilyType.FlexPipe), Exists("Galvanised", SystemFamilyType.Duct), Exists("PE 100", SystemFamilyType.Duct), Exists("Flex", SystemFamilyType.FlexDuct) });
         }
 
         [Fact]

@@ -82,7 +82,10 @@ namespace Bridania.Revit.Tests
         public void InsertProductDataOffersTheModelsElementsAndWritesTheArticlesProductDataOntoThem()
         {
             pipe.AddParameter("Length", StorageType.Double, 2500 / 304.8);
-            var article = new BomArticleDto { GTIN = "8712345678906", ArticleNumber = "AN-1", Manufacturer = "Acme", Description = "Pipe 15", Supplier = "Wholesale", SupplierArticleNumber = "S-9", ElementUniqueIds = $"{pipe.UniqueId};{fitting.UniqueId}" };
+            // The article also lists an element deleted from the model since, and its id list ends in a separator.
+            var deleted = model.Add(new Pipe());
+            InTransaction(model.Document, () => model.Document.Delete(new List<ElementId> { deleted.Id }));
+            var article = new BomArticleDto { GTIN = "8712345678906", ArticleNumber = "AN-1", Manufacturer = "Acme", Description = "Pipe 15", Supplier = "Wholesale", SupplierArticleNumber = "S-9", ElementUniqueIds = $"{pipe.UniqueId};{deleted.UniqueId};{fitting.UniqueId};" };
 
             var offered = InsertProductDataCommand.GetInsertProductData(model.Document, projectGuid);
             Assert.True(ParameterHelper.UpdateRfcParameters(model.Document, new List<BomArticleDto> { article }, false));

@@ -89,6 +89,7 @@ namespace Autodesk.Revit.DB
             return status = TransactionStatus.RolledBack;
         }
 
+        public TransactionStatus GetStatus() => status;
         public FailureHandlingOptions GetFailureHandlingOptions() => failureHandlingOptions;
         public void SetFailureHandlingOptions(FailureHandlingOptions options) => failureHandlingOptions = options ?? throw new ArgumentNullException(nameof(options));
 

@@ -31,7 +31,7 @@ internal static class AssemblyHelper
 
     internal static View GetAssembly3dView(Document doc, AssemblyInstance assemblyInstance) =>
         new FilteredElementCollector(doc).OfClass(typeof(View3D)).Cast<View3D>()
-            .FirstOrDefault(v => !v.IsTemplate && v.AssociatedAssemblyInstanceId == assemblyInstance.Id);
+            .FirstOrDefault(v => !v.IsTemplate && v.AssociatedAssemblyInstanceId == assemblyInstance?.Id);
 
     /// <summary>
     /// The choices the document offers for an assembly template: title blocks, scales and the view templates
@@ -113,6 +113,11 @@ internal static class AssemblyHelper
         {
             // The assembly CreateAssembly has just made: Revit gives an equal older assembly's type, so that one has the name too.
             var assemblyInstance = GetAllAssemblyInstances(doc).Where(x => x.AssemblyTypeName == createAssembly.AssemblyName).OrderBy(x => x.Id.Value).LastOrDefault();
+            if (assemblyInstance is null)
+            {
+                return new ResultStatus { Status = ResultStatusFlag.Error, ExceptionMessage = $"No assembly is named {createAssembly.AssemblyName}." };
+            }
+
             if (!assemblyInstance.AllowsAssemblyViewCreation())
             {
                 return new ResultStatus { Status = ResultStatusFlag.Warning, WarningMessage = "The assembly does not allow views." };

@@ -1,4 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
+using System.Security.Cryptography;
+using System.Text;
 using System.Text.Json;
 using Bridania.Revit.Dto;
 using Bridania.Revit.Dto.Addin;
@@ -8,14 +10,13 @@ namespace Bridania.Revit.AddIn.V5.Helpers;
 /// <summary>
 /// Keeps the signed-in user and the user settings as JSON files in the add-in's local folder
 /// (%LOCALAPPDATA%\MitaDor), which is also the WebView2 user-data folder. The user data holds the
-/// access token, so that file is encrypted.
+/// access token, so that file is encrypted for the signed-in Windows user (DPAPI).
 /// </summary>
 [ExcludeFromCodeCoverage]
 internal static class LocalStorageHelper
 {
     private const string UserDataFileName = "userData.json";
     private const string UserSettingFileName = "userSetting.json";
-    private const string EncryptionKey = Constants.AddInFolder;
 
     internal static string GetFolder()
     {
@@ -32,12 +33,12 @@ internal static class LocalStorageHelper
             return null;
         }
 
-        return JsonSerializer.Deserialize<UserDto>(EncryptionHelper.DecryptString(EncryptionKey, File.ReadAllText(filePath)));
+        return JsonSerializer.Deserialize<UserDto>(Encoding.UTF8.GetString(ProtectedData.Unprotect(File.ReadAllBytes(filePath), null, DataProtectionScope.CurrentUser)));
     }
 
     internal static void SaveUserData(string userData)
     {
-        File.WriteAllText(Path.Combine(GetFolder(), UserDataFileName), EncryptionHelper.EncryptString(EncryptionKey, userData));
+        File.WriteAllBytes(Path.Combine(GetFolder(), UserDataFileName), ProtectedData.Protect(Encoding.UTF8.GetBytes(userData), null, DataProtectionScope.CurrentUser));
     }
 
     internal static void DeleteUserData()

@@ -55,11 +55,11 @@ namespace Bridania.Revit.AddIn.V5.Windows
 
         private void Initialize(string route, UIApplication uIApplication)
         {
-            var webViewEnvironment = CoreWebView2Environment.CreateAsync(null, LocalStorageHelper.GetFolder()).GetAwaiter().GetResult();
+            var webViewEnvironment = CoreWebView2Environment.CreateAsync(null, LocalStorageHelper.GetFolder());
             webView = new Microsoft.Web.WebView2.Wpf.WebView2();
             webView.Initialized += async (s, d) =>
             {
-                await webView.EnsureCoreWebView2Async(webViewEnvironment).ConfigureAwait(true);
+                await webView.EnsureCoreWebView2Async(await webViewEnvironment).ConfigureAwait(true);
                 await InitializeProxy(route, uIApplication);
 
                 webView.CoreWebView2.NavigationCompleted += WebView_NavigationCompleted;

@@ -21,7 +21,10 @@ namespace Bridania.Revit.AddIn.V5.Helpers
             {
                 string warning = $"This {transactionName} is roll backed";
                 TelemetryHandler.TelemetryClient.TrackException(new Exception(warning));
-                transaction.RollBack();
+                if (transaction.GetStatus() == TransactionStatus.Started)
+                {
+                    transaction.RollBack();
+                }
             }
         }
 
@@ -48,7 +51,10 @@ namespace Bridania.Revit.AddIn.V5.Helpers
             {
                 string warning = $"This {transactionName} is roll backed";
                 TelemetryHandler.TelemetryClient.TrackException(new Exception(warning));
-                transaction.RollBack();
+                if (transaction.GetStatus() == TransactionStatus.Started)
+                {
+                    transaction.RollBack();
+                }
             }
         }
     }

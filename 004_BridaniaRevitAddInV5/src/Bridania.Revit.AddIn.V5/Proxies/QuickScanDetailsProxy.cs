@@ -34,7 +34,7 @@ namespace Bridania.Revit.AddIn.V5.Proxies
             };
 
             var api = RestService.For<IBomQuickScanApi>(Urls.ApiUrl);
-            var response = api.AddAsync(Common.User?.Token, Compression.Compress(quickScanDto), projectGuid).GetAwaiter().GetResult();
+            var response = await api.AddAsync(Common.User?.Token, Compression.Compress(quickScanDto), projectGuid);
 
             return result && response > 0;
         }

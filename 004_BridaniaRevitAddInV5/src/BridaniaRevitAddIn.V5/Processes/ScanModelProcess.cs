@@ -705,7 +705,7 @@ public sealed class ScanModelProcess : BaseLongRunningProcess
             FamilyType = @element.Name,
             FamilyCategory = @element.Category.Name,
             AssemblyInstanceUniqueId = assemblyInstance?.UniqueId,
-            LocationXYZ = GetLocation(element).ToString()
+            LocationXYZ = GetLocation(element)?.ToString()
         };
 
         if (assemblyInstance != null)
@@ -774,7 +774,7 @@ public sealed class ScanModelProcess : BaseLongRunningProcess
 
             if (existingAssemblyTypes.TryGetValue(assemblyType.UniqueId, out var existingAssemblyTypeDto))
             {
-                var instancesEquals = allInstances.TrueForAll(ai => existingAssemblyTypeDto.AssemblyInstances.Any(x =>
+                var instancesEquals = allInstances.Count == existingAssemblyTypeDto.AssemblyInstances.Count() && allInstances.TrueForAll(ai => existingAssemblyTypeDto.AssemblyInstances.Any(x =>
                     x.UniqueId == ai.UniqueId && x.VersionGuid == ai.VersionGuid &&
                     x.AllowsAssemblyViewCreation == ai.AllowsAssemblyViewCreation));
                 if (existingAssemblyTypeDto.VersionGuid != assemblyType.VersionGuid || !instancesEquals)

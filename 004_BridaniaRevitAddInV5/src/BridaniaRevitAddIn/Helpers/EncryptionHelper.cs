@@ -11,6 +11,7 @@ internal static class EncryptionHelper
     {
         var keySize = 16;
         var iv = new byte[keySize];
+        using (var random = RandomNumberGenerator.Create()) { random.GetBytes(iv); }
         byte[] encrypted;
 
         using (Aes aes = Aes.Create())
@@ -30,7 +31,7 @@ internal static class EncryptionHelper
                         sw.Write(plainText);
                     }
 
-                    encrypted = ms.ToArray();
+                    encrypted = iv.Concat(ms.ToArray()).ToArray();
                 }
             }
         }
@@ -41,8 +42,8 @@ internal static class EncryptionHelper
     internal static string DecryptString(string key, string cipherText)
     {
         var keySize = 16;
-        var iv = new byte[keySize];
         var buffer = Convert.FromBase64String(cipherText);
+        var iv = buffer.Take(keySize).ToArray();
 
         using (Aes aes = Aes.Create())
         {
@@ -51,7 +52,7 @@ internal static class EncryptionHelper
 
             var decryptor = aes.CreateDecryptor(aes.Key, aes.IV);
 
-            using (var ms = new MemoryStream(buffer))
+            using (var ms = new MemoryStream(buffer, keySize, buffer.Length - keySize))
             {
                 using (var cs = new CryptoStream(ms, decryptor, CryptoStreamMode.Read))
                 {

@@ -29,6 +29,10 @@ internal static class ExportHelper
                     doc.Export(CommonHelper.TemporaryFileStorageLocation, ifcFileName, ifcExportOptions);
                 });
             }
+            else
+            {
+                return new ResultStatus { Status = ResultStatusFlag.Error, ExceptionMessage = "The assembly has no 3D view." };
+            }
 
             return new ResultStatus { Status = ResultStatusFlag.Success };
         }
@@ -62,7 +66,7 @@ internal static class ExportHelper
             File.Delete(filePath);
             File.Delete(filePathLog);
 
-            return new ResultStatus { Status = result ? ResultStatusFlag.Success : ResultStatusFlag.Error, ExceptionMessage = "Unable to export." };
+            return new ResultStatus { Status = result ? ResultStatusFlag.Success : ResultStatusFlag.Error, ExceptionMessage = result ? null : "Unable to export." };
         }
         catch (Exception e)
         {

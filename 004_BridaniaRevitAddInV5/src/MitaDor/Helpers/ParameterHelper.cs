@@ -564,6 +564,11 @@ namespace Bridania.Revit.AddIn.V5.Helpers
             {
                 var element = doc.GetElement(x);
 
+                if (element == null)
+                {
+                    return;
+                }
+
                 if (element.GroupId.Value > 0)
                 {
                     var group = doc.GetElement(element.GroupId) as Group;
@@ -615,7 +620,7 @@ namespace Bridania.Revit.AddIn.V5.Helpers
                 if (relatedUniqueIds is not null)
                 {
                     var tmpList = knownElementDtos
-                        .Where(e => relatedUniqueIds.Exists(id => id.Equals(e.UniqueId))).ToList();
+                        .Where(e => relatedUniqueIds.Exists(id => id.Equals(e.UniqueId)) && docElements.ContainsKey(e.UniqueId)).ToList();
 
                     var tmpBomElementModels = tmpList
                         .Select(x => new BomElementModel(x))

@@ -180,7 +180,7 @@ public sealed class App : Menu, IExternalApplication
             return Assembly.LoadFrom(Path.Combine(location, "System.Runtime.CompilerServices.Unsafe.dll"));
         }
 
-        var assemblyPath = Path.Combine(location, args.Name);
+        var assemblyPath = Path.Combine(location, new AssemblyName(args.Name).Name + ".dll");
         if (File.Exists(assemblyPath))
         {
             return Assembly.LoadFrom(assemblyPath);

@@ -301,6 +301,11 @@ internal static class SystemFamilyHelper
         {
             PipeSegment pipeSegment = GetSegment(document, segmentAndSize);
 
+            if (pipeSegment == null)
+            {
+                continue;
+            }
+
             ICollection<MEPSize> sizesToRemove = pipeSegment.GetSizes();
 
             double selectedSize = MillimetersToFeet(double.Parse(segmentAndSize.Size));
@@ -675,7 +680,7 @@ internal static class SystemFamilyHelper
 
     private static Element? GetDuctType(Document doc, string ductTypeName)
     {
-        return new FilteredElementCollector(doc).OfCategory(BuiltInCategory.OST_DuctCurves).OfClass(typeof(DuctType)).SingleOrDefault(e => e.Name.Equals(ductTypeName, StringComparison.InvariantCultureIgnoreCase));
+        return new FilteredElementCollector(doc).OfCategory(BuiltInCategory.OST_DuctCurves).OfClass(typeof(DuctType)).FirstOrDefault(e => e.Name.Equals(ductTypeName, StringComparison.InvariantCultureIgnoreCase));
     }
 
     private static DuctType? GetDuctType(Document doc, string ductTypeName, ConnectorProfileType shape)
@@ -685,7 +690,7 @@ internal static class SystemFamilyHelper
 
     private static Element? GetFlexDuctType(Document doc, string flexDuctTypeName)
     {
-        return new FilteredElementCollector(doc).OfCategory(BuiltInCategory.OST_FlexDuctCurves).OfClass(typeof(FlexDuctType)).SingleOrDefault(e => e.Name.Equals(flexDuctTypeName, StringComparison.InvariantCultureIgnoreCase));
+        return new FilteredElementCollector(doc).OfCategory(BuiltInCategory.OST_FlexDuctCurves).OfClass(typeof(FlexDuctType)).FirstOrDefault(e => e.Name.Equals(flexDuctTypeName, StringComparison.InvariantCultureIgnoreCase));
     }
 
     private static FlexDuctType? GetFlexDuctType(Document doc, string flexDuctTypeName, ConnectorProfileType shape)
@@ -717,6 +722,7 @@ internal static class SystemFamilyHelper
     {
         _systemFamilyTypeDto = systemFamilyType;
         _uIApplication = uIApplication;
+        _uIApplication.Application.DocumentChanged -= Application_DocumentChanged;
         _uIApplication.Application.DocumentChanged += Application_DocumentChanged;
     }
 
@@ -821,6 +827,11 @@ internal static class SystemFamilyHelper
             ElementId associateParameterId = fittingFamilyInstance.MEPModel.ConnectorManager.Connectors.Cast<Connector>().First<Connector>().GetMEPConnectorInfo().GetAssociateFamilyParameterId(new ElementId(BuiltInParameter.RBS_PIPE_DIAMETER_PARAM));
 
             ParameterElement? parameterElement = (ParameterElement)document.GetElement(associateParameterId);
+
+            if (parameterElement == null)
+            {
+                return;
+            }
 
             Parameter fittingParameter = fitting.get_Parameter(parameterElement!.GetDefinition());
 
