@@ -8,7 +8,7 @@
 // As in Revit, a start that returns Cancelled or Failed unloads the add-in: no command, no OnShutdown. A start that throws is
 // reported; the host then goes on (Revit would not load the add-in) so that the command's own path can still be seen here.
 // Usage: mono Bridania.RevitHost.exe [CommandClassName] [--addin path/to/Bridania.Revit.AddIn.V5.addin]
-//   The manifest defaults to the add-in's build output (004_BridaniaRevitAddInV5/bin/<configuration>/net48/), found from this
+//   The manifest defaults to the add-in's build output (Bridania.Revit.AddIn.V5/bin/<configuration>/net48/), found from this
 //   program's own folder.
 using System.Reflection;
 using System.Xml.Linq;
@@ -86,10 +86,10 @@ namespace Bridania.RevitHost
 
         private static string DefaultManifestPath()
         {
-            // <root>/stubs/RevitHost/bin/<configuration>/net48/ -> <root>/004_BridaniaRevitAddInV5/bin/<configuration>/net48/
+            // <root>/stubs/RevitHost/bin/<configuration>/net48/ -> <root>/Bridania.Revit.AddIn.V5/bin/<configuration>/net48/
             var folder = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
             var root = folder.Parent!.Parent!.Parent!.Parent!.Parent!.FullName;
-            return Path.Combine(root, "004_BridaniaRevitAddInV5", "bin", folder.Parent.Name, folder.Name, "Bridania.Revit.AddIn.V5.addin");
+            return Path.Combine(root, "Bridania.Revit.AddIn.V5", "bin", folder.Parent.Name, folder.Name, "Bridania.Revit.AddIn.V5.addin");
         }
 
         // Revit reads <RevitAddIns><AddIn Type="Application"><Assembly/><FullClassName/></AddIn></RevitAddIns>; a relative
