@@ -12,9 +12,9 @@ using Bridania.Revit.Dto;
 
 namespace Bridania.Revit.Tests
 {
-    // J2 Sign In, J3 Sign Out, J4 Setting, J7 Synchronize with Model and the Schedule List page's call (J9). The proxies
+    // Sign In, Sign Out, Setting, Synchronize with Model and the Schedule List page's call. The proxies
     // cannot be made here (BaseProxy's window field is a WPF type), so the page calls are driven through the helpers they
-    // call. J5 About, J6 FAQ and J10 BOM office Online only open a window or the browser: followed through the code.
+    // call. About, FAQ and BOM office Online only open a window or the browser: followed through the code.
     [Collection("Add-in state")]
     public class AccountAndSyncTests
     {
@@ -166,7 +166,7 @@ namespace Bridania.Revit.Tests
             Assert.Equal("", ParameterHelper.GetParameterValueAsString(other, Parameters.RFC_Special));
         }
 
-        // --- J7 Synchronize with Model
+        // --- Synchronize with Model
 
         /// <summary>A fitting with its article data on the instance (GTIN) and the type (article number, manufacturer),
         /// a part nested in it, a pipe, and an assembly holding the pipe.</summary>

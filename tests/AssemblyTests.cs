@@ -10,7 +10,7 @@ using Bridania.Revit.Dto.Addin;
 
 namespace Bridania.Revit.Tests
 {
-    // J11 prefab (assembly details), J13 convert group to assembly, J18 action.
+    // prefab (assembly details), convert group to assembly, action.
     [Collection("Add-in state")]
     public class AssemblyTests
     {

@@ -11,7 +11,7 @@ using Bridania.Revit.Dto.Addin;
 
 namespace Bridania.Revit.Tests
 {
-    // BIM content creator (J19-J23) against the API and Revit stand-ins.
+    // BIM content creator against the API and Revit stand-ins.
     [Collection("Add-in state")]
     public class BimContentTests
     {

@@ -8,7 +8,7 @@ using Bridania.Revit.Dto;
 
 namespace Bridania.Revit.Tests
 {
-    // J8 schedules, J12 quick scan, J14 insert product data, J15 schedule in sheet, J16 floor plan, J17 search unique id.
+    // schedules, quick scan, insert product data, schedule in sheet, floor plan, search unique id.
     [Collection("Add-in state")]
     public class SchedulesAndScansTests
     {

@@ -11,7 +11,7 @@ using Microsoft.ApplicationInsights;
 
 namespace Bridania.Revit.Tests
 {
-    // J1 add-in start: App.OnStartup against the API stand-in's version check, App's document events, OnShutdown.
+    // add-in start: App.OnStartup against the API stand-in's version check, App's document events, OnShutdown.
     [Collection("Add-in state")]
     public sealed class StartTests : IDisposable
     {

@@ -174,7 +174,7 @@ namespace Bridania.Api.StandIn
 
             public T Body<T>() => JsonSerializer.Deserialize<T>(body, Json)!;
 
-            /// <summary>A byte[] body: base64 in JSON, holding gzip of PascalCase JSON (003's Compression).</summary>
+            /// <summary>A byte[] body: base64 in JSON, holding gzip of PascalCase JSON (Bridania.Revit.Utility's Compression).</summary>
             public T Compressed<T>() => Compression.Decompress<T>(Body<byte[]>());
         }
     }

@@ -1,5 +1,5 @@
 // Stand-in for the Bridania web API (not the real server): the endpoints the add-in calls, with the routes and verbs of
-// its Refit interfaces (001), each answer computed from the data stored or sent. CheckVersion logs the plug-in environment
+// its Refit interfaces (Bridania.Revit.Api.Integration), each answer computed from the data stored or sent. CheckVersion logs the plug-in environment
 // it was sent and its answer.
 using System.Text.Json;
 using System.Text.RegularExpressions;
