@@ -10,7 +10,7 @@ using Bridania.Revit.Dto.Addin;
 
 namespace Bridania.Revit.Tests
 {
-    // prefab (assembly details), convert group to assembly, action.
+    // Prefab (assembly details), convert group to assembly, action.
     [Collection("Add-in state")]
     public class AssemblyTests
     {

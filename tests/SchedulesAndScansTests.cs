@@ -8,7 +8,7 @@ using Bridania.Revit.Dto;
 
 namespace Bridania.Revit.Tests
 {
-    // schedules, quick scan, insert product data, schedule in sheet, floor plan, search unique id.
+    // Schedules, quick scan, insert product data, schedule in sheet, floor plan, search unique id.
     [Collection("Add-in state")]
     public class SchedulesAndScansTests
     {

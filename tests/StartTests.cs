@@ -11,7 +11,7 @@ using Microsoft.ApplicationInsights;
 
 namespace Bridania.Revit.Tests
 {
-    // add-in start: App.OnStartup against the API stand-in's version check, App's document events, OnShutdown.
+    // Add-in start: App.OnStartup against the API stand-in's version check, App's document events, OnShutdown.
     [Collection("Add-in state")]
     public sealed class StartTests : IDisposable
     {
