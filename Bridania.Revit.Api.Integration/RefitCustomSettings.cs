@@ -11,11 +11,10 @@ namespace Bridania.Revit.Api.Integration
     {
         public static RefitSettings GetRefitSettings()
         {
-            RefitSettings refitSettings = new RefitSettings
+            return new RefitSettings
             {
                 ContentSerializer = new SystemTextJsonContentSerializer(GetJsonSerializerOptions())
             };
-            return refitSettings;
         }
 
         private static JsonSerializerOptions GetJsonSerializerOptions()
