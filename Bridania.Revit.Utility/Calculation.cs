@@ -88,9 +88,7 @@ namespace Bridania.Revit.Utility
 
         public static int CalculateOrderedLength(BomArticleDto article, HashSet<string> hashElementUniqueIds)
         {
-            var ordered = GetOrderedElements(article, hashElementUniqueIds);
-
-            return ordered.Sum(x => x.Length) ?? 0;
+            return GetOrderedElements(article, hashElementUniqueIds).Sum(x => x.Length) ?? 0;
         }
 
         public static decimal GetLengthInMeter(decimal lengthInMM)
