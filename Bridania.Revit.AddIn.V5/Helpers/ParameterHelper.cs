@@ -69,13 +69,13 @@ namespace Bridania.Revit.AddIn.V5.Helpers
             CreateIfNotExist(document, Parameters.RFC_Reference_Number, CommonParameterType.Text);
         }
 
-        internal static void CreateIfNotExist(Document document, ParameterDefinition parmeterDef,
+        internal static void CreateIfNotExist(Document document, ParameterDefinition parameterDef,
             CommonParameterType paramType, bool isProjectParameter = false)
         {
-            var parameterGuid = new Guid(parmeterDef.Guid);
+            var parameterGuid = new Guid(parameterDef.Guid);
             if (document.ProjectInformation!.get_Parameter(parameterGuid) == null)
             {
-                Create(document, parmeterDef, paramType, isProjectParameter);
+                Create(document, parameterDef, paramType, isProjectParameter);
             }
         }
 
@@ -149,14 +149,14 @@ namespace Bridania.Revit.AddIn.V5.Helpers
             {
                 document.ExecuteWithinTransaction("Insert binding map", () =>
                 {
-                    var newIb1 = document.Application.Create.NewInstanceBinding(categories);
+                    var instanceBinding = document.Application.Create.NewInstanceBinding(categories);
                     if (!document.ParameterBindings.Contains(externalDefinition))
                     {
-                        document.ParameterBindings.Insert(externalDefinition, newIb1, GroupTypeId.Data);
+                        document.ParameterBindings.Insert(externalDefinition, instanceBinding, GroupTypeId.Data);
                     }
                     else
                     {
-                        document.ParameterBindings.ReInsert(externalDefinition, newIb1, GroupTypeId.Data);
+                        document.ParameterBindings.ReInsert(externalDefinition, instanceBinding, GroupTypeId.Data);
                     }
                 });
             }
@@ -183,9 +183,9 @@ namespace Bridania.Revit.AddIn.V5.Helpers
         }
 
         private static ExternalDefinitionCreationOptions GetExternalDefinitionCreationOptions(string parameterName,
-            CommonParameterType paramaterType)
+            CommonParameterType parameterType)
         {
-            switch (paramaterType)
+            switch (parameterType)
             {
                 case CommonParameterType.Double:
                     {
@@ -220,30 +220,30 @@ namespace Bridania.Revit.AddIn.V5.Helpers
                 var value = parameter.AsValueString();
                 if (double.TryParse(value, out var valueDouble))
                 {
-                    var valueForST = UnitUtils.Convert(valueDouble, UnitTypeId.Millimeters, UnitTypeId.Feet);
-                    element.get_Parameter(new Guid(Parameters.RFC_Length.Guid)).Set(valueForST);
+                    var valueInFeet = UnitUtils.Convert(valueDouble, UnitTypeId.Millimeters, UnitTypeId.Feet);
+                    element.get_Parameter(new Guid(Parameters.RFC_Length.Guid)).Set(valueInFeet);
                 }
             }
         }
 
-        private static void SaveParameter(Document doc, List<string> elementUniqueIds, ParameterDefinition parmeterDef,
+        private static void SaveParameter(Document doc, List<string> elementUniqueIds, ParameterDefinition parameterDef,
             string? value)
         {
             foreach (var elementUniqueId in elementUniqueIds)
             {
                 var element = doc.GetElement(elementUniqueId);
-                SaveParameter(doc, parmeterDef, value, element);
+                SaveParameter(doc, parameterDef, value, element);
             }
         }
 
-        private static void SaveParameter(Document doc, ParameterDefinition parmeterDef, string? value, Element element)
+        private static void SaveParameter(Document doc, ParameterDefinition parameterDef, string? value, Element element)
         {
-            var parameter = element.get_Parameter(new Guid(parmeterDef.Guid));
-            if (!parmeterDef.UserModifiable && string.IsNullOrWhiteSpace(value) && parameter.IsShared)
+            var parameter = element.get_Parameter(new Guid(parameterDef.Guid));
+            if (!parameterDef.UserModifiable && string.IsNullOrWhiteSpace(value) && parameter.IsShared)
             {
-                var id = doc.GetElement(parameter.Id);
-                var of = id as SharedParameterElement;
-                if (of?.ShouldHideWhenNoValue() == true)
+                var parameterElement = doc.GetElement(parameter.Id);
+                var sharedParameterElement = parameterElement as SharedParameterElement;
+                if (sharedParameterElement?.ShouldHideWhenNoValue() == true)
                 {
                     parameter.ClearValue();
                     return;
@@ -253,13 +253,13 @@ namespace Bridania.Revit.AddIn.V5.Helpers
             parameter.Set(value);
         }
 
-        private static void SaveParameter(Document doc, List<string> elementUniqueIds, ParameterDefinition parmeterDef,
+        private static void SaveParameter(Document doc, List<string> elementUniqueIds, ParameterDefinition parameterDef,
             double value)
         {
             foreach (var elementUniqueId in elementUniqueIds)
             {
                 var element = doc.GetElement(elementUniqueId);
-                var parameter = element.get_Parameter(new Guid(parmeterDef.Guid));
+                var parameter = element.get_Parameter(new Guid(parameterDef.Guid));
                 parameter.Set(value);
             }
         }
@@ -453,19 +453,19 @@ namespace Bridania.Revit.AddIn.V5.Helpers
                         var index = 1;
                         foreach (var bomArticle in bomArticles)
                         {
-                            var elementUniquIdsForArticle = bomArticle.GetElementUniqueIds().ToHashSet();
-                            var redundantElementUniquIdsForArticle =
+                            var articleElementUniqueIds = bomArticle.GetElementUniqueIds().ToHashSet();
+                            var redundantElementUniqueIdsForArticle =
                                 bomArticle.GetRedundantElementUniqueIds().ToHashSet();
 
-                            ClearRedundantRfcParameters(doc, docElements, redundantElementUniquIdsForArticle);
+                            ClearRedundantRfcParameters(doc, docElements, redundantElementUniqueIdsForArticle);
 
-                            elementUniquIdsForArticle =
-                                elementUniquIdsForArticle.Where(x => !redundantElementUniquIdsForArticle.Contains(x))
+                            articleElementUniqueIds =
+                                articleElementUniqueIds.Where(x => !redundantElementUniqueIdsForArticle.Contains(x))
                                     .ToHashSet();
 
                             var elementUniqueIdsForArticle =
                                 docElements
-                                    .Where(x => elementUniquIdsForArticle.Contains(x.Key))
+                                    .Where(x => articleElementUniqueIds.Contains(x.Key))
                                     .Select(x => x.Key)
                                     .ToList();
 
@@ -619,18 +619,18 @@ namespace Bridania.Revit.AddIn.V5.Helpers
 
                 if (relatedUniqueIds is not null)
                 {
-                    var tmpList = knownElementDtos
+                    var relatedElementDtos = knownElementDtos
                         .Where(e => relatedUniqueIds.Exists(id => id.Equals(e.UniqueId)) && docElements.ContainsKey(e.UniqueId)).ToList();
 
-                    var tmpBomElementModels = tmpList
+                    var relatedBomElementModels = relatedElementDtos
                         .Select(x => new BomElementModel(x))
                         .ToList();
-                    tmpBomElementModels
+                    relatedBomElementModels
                         .ForEach(bomElement =>
                         {
                             SetConnectedUniqueIds(bomElementsModels, bomElement, docElements[bomElement.UniqueId]);
                         });
-                    lengthTotalElements.AddRange(tmpBomElementModels);
+                    lengthTotalElements.AddRange(relatedBomElementModels);
                 }
             }
 
@@ -643,12 +643,12 @@ namespace Bridania.Revit.AddIn.V5.Helpers
                 orderedList.AddRange(lengthTotalElements.Where(e =>
                     !orderedList.Exists(ol => ol.Equals(e))));
 
-                var iGroupings = orderedList
+                var groupings = orderedList
                     .GroupBy(x => x.ArticleNumber)
                     .Select(x => x)
                     .ToList();
 
-                foreach (var grouping in iGroupings)
+                foreach (var grouping in groupings)
                 {
                     var position = 1;
                     foreach (var element in grouping)
@@ -716,10 +716,10 @@ namespace Bridania.Revit.AddIn.V5.Helpers
             if (updatedElements.Count > 0)
             {
                 var uniqueIds = updatedElements.Select(x => x.UniqueId).ToList();
-                var lengthTotalMm = UnitUtils.Convert(lengthTotal, UnitTypeId.Millimeters, UnitTypeId.Feet);
+                var lengthTotalInFeet = UnitUtils.Convert(lengthTotal, UnitTypeId.Millimeters, UnitTypeId.Feet);
 
                 SaveParameter(doc, uniqueIds, Parameters.RFC_Length_Total, lengthTotal.ToString());
-                SaveParameter(doc, uniqueIds, Parameters.RFC_Length_Total_L, lengthTotalMm);
+                SaveParameter(doc, uniqueIds, Parameters.RFC_Length_Total_L, lengthTotalInFeet);
                 SaveParameter(doc, uniqueIds, Parameters.RFC_Pos_Sub, position.ToString());
             }
 
@@ -736,10 +736,10 @@ namespace Bridania.Revit.AddIn.V5.Helpers
                 lengthTotal += GetParameterValue(doc, elementModel.UniqueId, Parameters.RFC_Length);
                 traversedElements.Add(elementModel);
 
-                var tmpElementModels = GetConnectedUniqueIds(elementModel, elementModels);
-                foreach (var tmpElement in tmpElementModels)
+                var connectedElementModels = GetConnectedElementModels(elementModel, elementModels);
+                foreach (var connectedElementModel in connectedElementModels)
                 {
-                    lengthTotal += GetRFCLengthTotal(doc, elementModels, traversedElements, tmpElement, position);
+                    lengthTotal += GetRFCLengthTotal(doc, elementModels, traversedElements, connectedElementModel, position);
                 }
             }
 
@@ -797,7 +797,7 @@ namespace Bridania.Revit.AddIn.V5.Helpers
             return parameter?.AsValueString() ?? string.Empty;
         }
 
-        private static IEnumerable<BomElementModel> GetConnectedUniqueIds(BomElementModel elementDto,
+        private static IEnumerable<BomElementModel> GetConnectedElementModels(BomElementModel elementDto,
             List<BomElementModel> elementDtos)
         {
             return elementDto.ConnectedUniqueIds is not null
