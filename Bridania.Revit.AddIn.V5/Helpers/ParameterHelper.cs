@@ -167,7 +167,7 @@ namespace Bridania.Revit.AddIn.V5.Helpers
                 {
                     { "RetryCount", retryCounter.ToString() }
                 };
-                TelemetryHandler.TelemetryClient.TrackException(e, (IDictionary<string, string>)properties);
+                TelemetryHandler.TelemetryClient.TrackException(e, properties);
 
                 if (!externalDefinition.IsValidObject && retryCounter == 1)
                 {
@@ -241,8 +241,7 @@ namespace Bridania.Revit.AddIn.V5.Helpers
             var parameter = element.get_Parameter(new Guid(parameterDef.Guid));
             if (!parameterDef.UserModifiable && string.IsNullOrWhiteSpace(value) && parameter.IsShared)
             {
-                var parameterElement = doc.GetElement(parameter.Id);
-                var sharedParameterElement = parameterElement as SharedParameterElement;
+                var sharedParameterElement = doc.GetElement(parameter.Id) as SharedParameterElement;
                 if (sharedParameterElement?.ShouldHideWhenNoValue() == true)
                 {
                     parameter.ClearValue();
@@ -484,8 +483,7 @@ namespace Bridania.Revit.AddIn.V5.Helpers
                             var subIndex = 1;
                             foreach (var elementUniqueId in elementUniqueIdsForArticle)
                             {
-                                var tmpList = new List<string> { elementUniqueId };
-                                SaveParameter(doc, tmpList, Parameters.RFC_Pos_Sub, subIndex.ToString());
+                                SaveParameter(doc, new List<string> { elementUniqueId }, Parameters.RFC_Pos_Sub, subIndex.ToString());
                                 subIndex++;
                             }
 
