@@ -25,25 +25,25 @@ internal static class SystemFamilyHelper
         try
         {
             Document document = uIApplication.ActiveUIDocument.Document;
-            PipeType? pipeType = GetSamplePipeType(document);
+            PipeType? samplePipeType = GetSamplePipeType(document);
             using (TransactionGroup transGroup = new TransactionGroup(document))
             {
                 transGroup.Start("Group transaction");
                 PipeType? systemPipeType = GetPipeType(document, systemFamilyType.FamilyType) as PipeType;
-                (bool isUpdate, ConnectorDto bimcontentConnector) = CheckExistingElbow(systemPipeType?.RoutingPreferenceManager, systemFamilyType, connectorDto);
-                if (pipeType != null && systemPipeType == null)
+                (bool isUpdate, ConnectorDto bimContentConnector) = CheckExistingElbow(systemPipeType?.RoutingPreferenceManager, systemFamilyType, connectorDto);
+                if (samplePipeType != null && systemPipeType == null)
                 {
-                    resultStatuses.AddRange(CreateNewType(document, pipeType, systemFamilyType));
+                    resultStatuses.AddRange(CreateNewType(document, samplePipeType, systemFamilyType));
                 }
 
                 if (isUpdate)
                 {
-                    resultStatuses.AddRange(UpdateExistingType(uIApplication, systemPipeType?.Document, systemFamilyType, systemPipeType?.RoutingPreferenceManager, bimcontentConnector));
+                    resultStatuses.AddRange(UpdateExistingType(uIApplication, systemPipeType?.Document, systemFamilyType, systemPipeType?.RoutingPreferenceManager, bimContentConnector));
                 }
                 else
                 {
-                    PipeType systemPipeType1 = GetPipeType(document, systemFamilyType.FamilyType) as PipeType;
-                    resultStatuses.AddRange(LoadBimContentsAndAddRules(uIApplication, systemFamilyType, systemPipeType1.RoutingPreferenceManager));
+                    PipeType currentPipeType = GetPipeType(document, systemFamilyType.FamilyType) as PipeType;
+                    resultStatuses.AddRange(LoadBimContentsAndAddRules(uIApplication, systemFamilyType, currentPipeType.RoutingPreferenceManager));
                 }
 
                 if (transGroup.Assimilate() != TransactionStatus.Committed)
@@ -67,7 +67,7 @@ internal static class SystemFamilyHelper
         return resultStatuses;
     }
 
-    private static (bool IsUpdate, ConnectorDto bimcontentConnector) CheckExistingElbow(RoutingPreferenceManager? routingPreferenceManager, SystemFamilyTypeDto systemFamilyType, ConnectorDto? bimcontentConnector)
+    private static (bool IsUpdate, ConnectorDto bimContentConnector) CheckExistingElbow(RoutingPreferenceManager? routingPreferenceManager, SystemFamilyTypeDto systemFamilyType, ConnectorDto? bimContentConnector)
     {
         bool returnValue = false;
 
@@ -75,16 +75,16 @@ internal static class SystemFamilyHelper
         {
             string? ruleDescription = routingPreferenceManager.GetRule(RoutingPreferenceRuleGroupType.Elbows, 0).Description;
 
-            bimcontentConnector = systemFamilyType.RoutingPreference.Connectors.Where(a => a.ConnectorType == ConnectorType.Elbow).Select(x => new ConnectorDto()
+            bimContentConnector = systemFamilyType.RoutingPreference.Connectors.Where(a => a.ConnectorType == ConnectorType.Elbow).Select(x => new ConnectorDto()
             {
                 Name = x.Name,
                 BimContentIds = x.BimContentIds
             }).FirstOrDefault();
 
-            returnValue = ruleDescription.Equals(bimcontentConnector?.Name, StringComparison.InvariantCultureIgnoreCase);
+            returnValue = ruleDescription.Equals(bimContentConnector?.Name, StringComparison.InvariantCultureIgnoreCase);
         }
 
-        return (returnValue, bimcontentConnector);
+        return (returnValue, bimContentConnector);
     }
 
     private static List<ResultStatus> CreateNewType(Document document, ElementType originalElementType, SystemFamilyTypeDto systemFamilyType)
@@ -206,13 +206,13 @@ internal static class SystemFamilyHelper
         PipeSegment.Create(document, material?.Id, pipeScheduleType?.Id, sizes);
     }
 
-    private static List<ResultStatus> UpdateExistingType(UIApplication uIApplication, Document? document, SystemFamilyTypeDto systemFamilyType, RoutingPreferenceManager? routingPreferenceManager, ConnectorDto? bimcontentConnector)
+    private static List<ResultStatus> UpdateExistingType(UIApplication uIApplication, Document? document, SystemFamilyTypeDto systemFamilyType, RoutingPreferenceManager? routingPreferenceManager, ConnectorDto? bimContentConnector)
     {
         List<ResultStatus> resultStatuses = new List<ResultStatus>();
 
         foreach (ConnectorDto connector in systemFamilyType.RoutingPreference.Connectors)
         {
-            if (connector.BimContentIds[0] != bimcontentConnector.BimContentIds[0])
+            if (connector.BimContentIds[0] != bimContentConnector.BimContentIds[0])
             {
                 LoadBimContents(uIApplication, connector, resultStatuses);
 
@@ -397,7 +397,7 @@ internal static class SystemFamilyHelper
         {
             Document document = uIApplication.ActiveUIDocument.Document;
 
-            FlexPipeType? flexPipeType = GetSampleFlexPipeType(document);
+            FlexPipeType? sampleFlexPipeType = GetSampleFlexPipeType(document);
 
             using (TransactionGroup transGroup = new TransactionGroup(document))
             {
@@ -405,9 +405,9 @@ internal static class SystemFamilyHelper
 
                 FlexPipeType? systemFlexPipeType = GetFlexPipeType(document, systemFamilyType.FamilyType) as FlexPipeType;
 
-                if (flexPipeType != null && systemFlexPipeType == null)
+                if (sampleFlexPipeType != null && systemFlexPipeType == null)
                 {
-                    resultStatuses.AddRange(CreateNewType(document, flexPipeType, systemFamilyType));
+                    resultStatuses.AddRange(CreateNewType(document, sampleFlexPipeType, systemFamilyType));
                 }
 
                 if (transGroup.Assimilate() != TransactionStatus.Committed)
@@ -445,9 +445,9 @@ internal static class SystemFamilyHelper
             }
             else
             {
-                DuctType? ductType = GetSampleDuctType(document, shape);
+                DuctType? sampleDuctType = GetSampleDuctType(document, shape);
 
-                if (ductType == null)
+                if (sampleDuctType == null)
                 {
                     resultStatuses.Add(new ResultStatus { Status = ResultStatusFlag.Error, Message = "No sample duct type found." });
                 }
@@ -459,7 +459,7 @@ internal static class SystemFamilyHelper
                         {
                             transGroup.Start("Group transaction");
 
-                            resultStatuses.AddRange(CreateNewType(document, ductType, systemFamilyType));
+                            resultStatuses.AddRange(CreateNewType(document, sampleDuctType, systemFamilyType));
 
                             if (transGroup.Assimilate() != TransactionStatus.Committed)
                             {
@@ -533,9 +533,9 @@ internal static class SystemFamilyHelper
             }
             else
             {
-                FlexDuctType? flexDuctType = GetSampleFlexDuctType(document, shape);
+                FlexDuctType? sampleFlexDuctType = GetSampleFlexDuctType(document, shape);
 
-                if (flexDuctType == null)
+                if (sampleFlexDuctType == null)
                 {
                     resultStatuses.Add(new ResultStatus { Status = ResultStatusFlag.Error, Message = "No sample duct type found." });
                 }
@@ -547,7 +547,7 @@ internal static class SystemFamilyHelper
                         {
                             transGroup.Start("Group transaction");
 
-                            resultStatuses.AddRange(CreateNewType(document, flexDuctType, systemFamilyType));
+                            resultStatuses.AddRange(CreateNewType(document, sampleFlexDuctType, systemFamilyType));
 
                             if (transGroup.Assimilate() != TransactionStatus.Committed)
                             {
@@ -625,7 +625,7 @@ internal static class SystemFamilyHelper
         }
 
         List<MEPSize> sizesToAdd = [];
-        SizesToAdd(segmentAndSizes, pipeSegment, sizesToAdd);
+        CollectSizesToAdd(segmentAndSizes, pipeSegment, sizesToAdd);
 
         if (sizesToAdd.Count == 0)
         {
@@ -641,7 +641,7 @@ internal static class SystemFamilyHelper
         });
     }
 
-    private static void SizesToAdd(List<SegmentAndSizeDto> segmentAndSizes, PipeSegment pipeSegment, List<MEPSize> sizesToAdd)
+    private static void CollectSizesToAdd(List<SegmentAndSizeDto> segmentAndSizes, PipeSegment pipeSegment, List<MEPSize> sizesToAdd)
     {
         foreach (SegmentAndSizeDto segmentAndSize in segmentAndSizes)
         {
@@ -651,8 +651,8 @@ internal static class SystemFamilyHelper
 
                 if (!string.Equals(size, segmentAndSize.Size, StringComparison.InvariantCultureIgnoreCase) && double.TryParse(size, out double sizeDouble))
                 {
-                    double millimetersToFeet = MillimetersToFeet(sizeDouble);
-                    MEPSize sizeToAdd = new MEPSize(millimetersToFeet, millimetersToFeet, millimetersToFeet, true, true);
+                    double sizeInFeet = MillimetersToFeet(sizeDouble);
+                    MEPSize sizeToAdd = new MEPSize(sizeInFeet, sizeInFeet, sizeInFeet, true, true);
 
                     if (!IsSizeExist(existingSizes, sizeToAdd))
                     {
