@@ -54,8 +54,7 @@ internal static class SystemFamilyHelper
                 }
                 else if (systemPipeType != null && !isUpdate)
                 {
-                    ResultStatus resultStatus = new ResultStatus { Status = ResultStatusFlag.OK, Message = systemFamilyType.FamilyType + " was Updated successfully." };
-                    resultStatuses.Add(resultStatus);
+                    resultStatuses.Add(new ResultStatus { Status = ResultStatusFlag.OK, Message = systemFamilyType.FamilyType + " was Updated successfully." });
                 }
             }
         }
@@ -418,8 +417,7 @@ internal static class SystemFamilyHelper
                 }
                 else if (systemFlexPipeType != null)
                 {
-                    ResultStatus resultStatus = new ResultStatus { Status = ResultStatusFlag.OK, Message = systemFamilyType.FamilyType + " was inserted successfully." };
-                    resultStatuses.Add(resultStatus);
+                    resultStatuses.Add(new ResultStatus { Status = ResultStatusFlag.OK, Message = systemFamilyType.FamilyType + " was inserted successfully." });
                 }
             }
         }
