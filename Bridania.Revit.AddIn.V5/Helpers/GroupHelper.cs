@@ -184,12 +184,12 @@ namespace Bridania.Revit.AddIn.V5.Helpers
             var result = new GroupToAssemblyResult();
             var assemblyInstances = AssemblyHelper.GetAllAssemblyInstances(doc);
             var elementsInAssembly = AssemblyHelper.GetElementsInAssembly(elements, assemblyInstances);
-            var notElementsInAssembly = elements.Where(e => !elementsInAssembly.Any(eai => eai.Id == e.Id));
-            if (notElementsInAssembly.Any())
+            var elementsNotInAssembly = elements.Where(e => !elementsInAssembly.Any(eai => eai.Id == e.Id));
+            if (elementsNotInAssembly.Any())
             {
                 try
                 {
-                    var elementIds = notElementsInAssembly.Select(e => e.Id).ToList();
+                    var elementIds = elementsNotInAssembly.Select(e => e.Id).ToList();
                     if (AssemblyInstance.IsValidNamingCategory(doc, categoryId, elementIds))
                     {
                         AssemblyInstance assemblyInstance = null;
@@ -267,7 +267,7 @@ namespace Bridania.Revit.AddIn.V5.Helpers
             List<Group> groups,
             HashSet<Element> elements)
         {
-            var mirroringUniqueId = ParameterHelper.GetProjectGuid(document);
+            var projectGuid = ParameterHelper.GetProjectGuid(document);
             var parentGroups = groups.Where(x => groups.Exists(g => g.GroupId == x.Id));
             foreach (var parentGroup in parentGroups)
             {
@@ -278,17 +278,17 @@ namespace Bridania.Revit.AddIn.V5.Helpers
                     parentGroupElementIds.Remove(childGroup.Id);
                     parentGroupElementIds.UnionWith(childGroup.GetMemberIds());
                 }
-                var parentGroupElemets = elements.Where(x => parentGroupElementIds.Contains(x.Id));
+                var parentGroupElements = elements.Where(x => parentGroupElementIds.Contains(x.Id));
                 var bomSchedule = new BomScheduleDto
                 {
                     Description = parentGroup.Name,
-                    BomElements = parentGroupElemets
+                    BomElements = parentGroupElements
                         .Select(e => new BomElementDto { UniqueId = e.UniqueId })
                         .ToList()
                 };
                 _ = RestService.For<IBomScheduleApi>(Urls.ApiUrl).AddAsync(
                     User.Token,
-                    mirroringUniqueId,
+                    projectGuid,
                     Compression.Compress(bomSchedule)).GetAwaiter().GetResult();
             }
         }
