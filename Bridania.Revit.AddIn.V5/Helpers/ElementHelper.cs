@@ -35,13 +35,13 @@ internal static partial class ElementHelper
 
     internal static List<Element> GetSelected(UIDocument uiDocument)
     {
-        var selectedElementsTmp = GetSelectedIds(uiDocument).ToHashSet();
+        var selectedIds = GetSelectedIds(uiDocument).ToHashSet();
         var elementsInActiveView = GetOnView(uiDocument.Document);
-        var insulationElementIds = GetSelectedInsulationElementIds(elementsInActiveView, selectedElementsTmp);
+        var insulationElementIds = GetSelectedInsulationElementIds(elementsInActiveView, selectedIds);
 
-        var selectedElements = elementsInActiveView.Where(e => selectedElementsTmp.Contains(e.Id) || insulationElementIds.Contains(e.Id)).ToList();
+        var selectedElements = elementsInActiveView.Where(e => selectedIds.Contains(e.Id) || insulationElementIds.Contains(e.Id)).ToList();
 
-        var sameGroupOrSubGroupElements = elementsInActiveView.Where(e => selectedElementsTmp.Contains(e.GroupId) || selectedElementsTmp.Contains(e.AssemblyInstanceId)).ToList();
+        var sameGroupOrSubGroupElements = elementsInActiveView.Where(e => selectedIds.Contains(e.GroupId) || selectedIds.Contains(e.AssemblyInstanceId)).ToList();
         if (sameGroupOrSubGroupElements.Count > 0)
         {
             selectedElements.AddRange(sameGroupOrSubGroupElements);
@@ -73,14 +73,14 @@ internal static partial class ElementHelper
         return typesToIgnore.Contains(hostElementType.Name);
     }
     
-    private static HashSet<ElementId> GetSelectedInsulationElementIds(List<Element> elementsInActiveView, HashSet<ElementId> selectedElementsTmp)
+    private static HashSet<ElementId> GetSelectedInsulationElementIds(List<Element> elementsInActiveView, HashSet<ElementId> selectedIds)
     {
         var insulationElementIds = new HashSet<ElementId>();
 
         foreach (var insulationElement in elementsInActiveView.Where(IsInsulationType).ToList())
         {
             var insulation = insulationElement as InsulationLiningBase;
-            if (selectedElementsTmp.Contains(insulation.HostElementId))
+            if (selectedIds.Contains(insulation.HostElementId))
             {
                 insulationElementIds.Add(insulationElement.Id);
             }
@@ -106,10 +106,10 @@ internal static partial class ElementHelper
         var elementIds = new List<ElementId>();
         foreach (var elementId in uiDocument.Selection.GetElementIds())
         {
-            var element = uiDocument.Document.GetElement(elementId) as Group;
-            if (element is not null)
+            var group = uiDocument.Document.GetElement(elementId) as Group;
+            if (group is not null)
             {
-                elementIds.AddRange(element.GetMemberIds());
+                elementIds.AddRange(group.GetMemberIds());
                 continue;
             }
 
@@ -172,18 +172,18 @@ internal static partial class ElementHelper
 
         var uniqueIdsToSelect = uniqueIds.ToHashSet();
 
-        var element = allElements
+        var elementIds = allElements
             .Where(e => uniqueIdsToSelect.Contains(e.UniqueId))
             .Select(e => e.Id)
             .ToList();
 
-        var assemblyInstances = allAssemblyInstances
+        var assemblyInstanceIds = allAssemblyInstances
             .Where(e => uniqueIdsToSelect.Contains(e.UniqueId))
             .Select(e => e.Id);
 
-        element.AddRange(assemblyInstances);
+        elementIds.AddRange(assemblyInstanceIds);
 
-        return element;
+        return elementIds;
     }
 
     private static List<ElementId> GetElementIdsByInstanceUniqueIds(UIDocument uiDocument, string[] uniqueIds)
