@@ -37,7 +37,7 @@ namespace Bridania.Revit.Tests
             var result = LoadFamilyHelper.LoadModel(model.UIApplication, bimContent, true, out var familySymbol);
             Assert.Equal(ResultStatusFlag.Success, result.Status);
             var instances = LoadFamilyHelper.GetElementsFromFamilySymbol(model.Document, familySymbol);
-            Assert.True(ParameterHelper.SetBccParameter(model.Document, instances.Select(x => x.UniqueId).ToList(), bimId, LoadFamilyHelper.GetbimContentKey(bimContent)));
+            Assert.True(ParameterHelper.SetBccParameter(model.Document, instances.Select(x => x.UniqueId).ToList(), bimId, LoadFamilyHelper.GetBimContentKey(bimContent)));
             return instances;
         }
 

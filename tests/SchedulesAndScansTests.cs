@@ -143,9 +143,9 @@ namespace Bridania.Revit.Tests
             Assert.Equal(new[] { "Level 1 plan" }, ScheduleHelper.GetViewsFromActiveSheet(model.Document, sheet).Select(v => v.Name));
 
             ScheduleHelper.DeleteExisting(model.Document, viewId, "Parts");
-            Assert.Equal(new[] { "Not a template" }, ScheduleHelper.GetExisingSchedules(model.Document));
+            Assert.Equal(new[] { "Not a template" }, ScheduleHelper.GetExistingSchedules(model.Document));
             Assert.True(ScheduleHelper.CreateScheduleFromView(model.Document, viewId, "Parts"));
-            Assert.Equal(new[] { "Not a template", "Level 1 plan - Parts" }, ScheduleHelper.GetExisingSchedules(model.Document));
+            Assert.Equal(new[] { "Not a template", "Level 1 plan - Parts" }, ScheduleHelper.GetExistingSchedules(model.Document));
         }
 
         [Fact]
@@ -159,7 +159,7 @@ namespace Bridania.Revit.Tests
             var noSheet = ScheduleHelper.CreateScheduleFromView(model.Document, viewId, "Parts");
 
             Assert.Equal((false, false), (noTemplate, noSheet));
-            Assert.Equal(new[] { "Not a template" }, ScheduleHelper.GetExisingSchedules(model.Document));
+            Assert.Equal(new[] { "Not a template" }, ScheduleHelper.GetExistingSchedules(model.Document));
             Assert.Empty(ScheduleHelper.GetViewsFromActiveSheet(model.Document, plan));
         }
 

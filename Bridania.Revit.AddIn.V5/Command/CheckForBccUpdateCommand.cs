@@ -52,7 +52,7 @@ public sealed class CheckForBccUpdateCommand : BaseCommand
             try
             {
                 var bimContent = LoadFamilyHelper.GetBimContent(instances.Key);
-                var bimContentKey = LoadFamilyHelper.GetbimContentKey(bimContent);
+                var bimContentKey = LoadFamilyHelper.GetBimContentKey(bimContent);
 
                 if (instances.All(x => ParameterHelper.GetParameterValueAsString(x, Parameters.RFC_BccKey) == bimContentKey))
                 {

@@ -28,7 +28,7 @@ internal static class LoadFamilyHelper
     /// The version of a content, kept in RFC_BccKey of its instances: the content's change date, which moves
     /// whenever the content or its RFA document is changed.
     /// </summary>
-    internal static string GetbimContentKey(BimContentDto bimContent) =>
+    internal static string GetBimContentKey(BimContentDto bimContent) =>
         bimContent?.ChangeDate.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture);
 
     /// <summary>

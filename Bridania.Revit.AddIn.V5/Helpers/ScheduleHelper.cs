@@ -17,7 +17,7 @@ internal static class ScheduleHelper
                 .OrderBy(v => v.Name)]
             : [];
 
-    internal static List<string> GetExisingSchedules(Document doc) => GetSchedules(doc).Select(x => x.Name).ToList();
+    internal static List<string> GetExistingSchedules(Document doc) => GetSchedules(doc).Select(x => x.Name).ToList();
 
     private static IEnumerable<View> GetSchedules(Document doc) =>
         new FilteredElementCollector(doc).OfClass(typeof(View)).Cast<View>()

@@ -28,7 +28,7 @@ namespace Bridania.Revit.AddIn.V5.Proxies
             }
 
             var bimContent = LoadFamilyHelper.GetBimContent(bimId);
-            var bimContentKey = LoadFamilyHelper.GetbimContentKey(bimContent);
+            var bimContentKey = LoadFamilyHelper.GetBimContentKey(bimContent);
 
             var result = LoadFamilyHelper.LoadModel(uIApplication, bimContent, insert, out var familySymbol);
 

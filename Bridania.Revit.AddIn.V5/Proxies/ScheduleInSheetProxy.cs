@@ -23,7 +23,7 @@ namespace Bridania.Revit.AddIn.V5.Proxies
 
         public string GetExistingSchedules()
         {
-            return JsonSerializer.Serialize(ScheduleHelper.GetExisingSchedules(uIApplication.ActiveUIDocument.Document));
+            return JsonSerializer.Serialize(ScheduleHelper.GetExistingSchedules(uIApplication.ActiveUIDocument.Document));
         }
 
         public bool CreateScheduleFromView(int viewId, string viewTemplateName, bool deleteExisting)
