@@ -305,9 +305,9 @@ internal static class AssemblyHelper
     /// <summary>
     /// Tags the elements (unique ids separated by ';') in the active view, at their location.
     /// </summary>
-    internal static bool AddTagByElementUniqueId(Document doc, string uniqueId)
+    internal static bool AddTagByElementUniqueId(Document doc, string elementUniqueIds)
     {
-        var elements = uniqueId.Split(';').Select(doc.GetElement).Where(x => x?.Location is not null).ToList();
+        var elements = elementUniqueIds.Split(';').Select(doc.GetElement).Where(x => x?.Location is not null).ToList();
         if (elements.Count == 0)
         {
             return false;

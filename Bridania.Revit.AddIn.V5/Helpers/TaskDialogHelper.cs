@@ -8,7 +8,7 @@ namespace Bridania.Revit.AddIn.V5.Helpers
     {
         private static void Show(TaskDialogIcon icon, string title, string mainInstruction, string mainContent, string commandLinkText, string commandLink)
         {
-            TaskDialog errorTaskDialog = new(title)
+            TaskDialog taskDialog = new(title)
             {
                 MainIcon = icon,
                 MainInstruction = mainInstruction,
@@ -19,9 +19,9 @@ namespace Bridania.Revit.AddIn.V5.Helpers
 
             if (!string.IsNullOrEmpty(commandLink) && !string.IsNullOrEmpty(commandLinkText))
             {
-                errorTaskDialog.AddCommandLink(TaskDialogCommandLinkId.CommandLink1, commandLinkText);
+                taskDialog.AddCommandLink(TaskDialogCommandLinkId.CommandLink1, commandLinkText);
 
-                var result = errorTaskDialog.Show();
+                var result = taskDialog.Show();
 
                 if (TaskDialogResult.CommandLink1 == result)
                 {
@@ -30,7 +30,7 @@ namespace Bridania.Revit.AddIn.V5.Helpers
             }
             else
             {
-                _ = errorTaskDialog.Show();
+                _ = taskDialog.Show();
             }
         }
 

@@ -36,10 +36,10 @@ namespace Bridania.Revit.AddIn.V5.Helpers
 
             FailureHandlingOptions failureHandlingOptions = transaction.GetFailureHandlingOptions();
 
-            WarningWindowDiscard FailurePreProcessor = new();
+            WarningWindowDiscard failuresPreprocessor = new();
 
             failureHandlingOptions.SetClearAfterRollback(true);
-            failureHandlingOptions.SetFailuresPreprocessor(FailurePreProcessor);
+            failureHandlingOptions.SetFailuresPreprocessor(failuresPreprocessor);
 
             transaction.SetFailureHandlingOptions(failureHandlingOptions);
 

@@ -63,8 +63,8 @@ namespace Bridania.Revit.AddIn.V5.Models
 
         internal static string GetKeyboardShortcutFilePath()
         {
-            string revitPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            return Path.Combine(revitPath, "Autodesk", "Revit", "Autodesk Revit " + PluginEnvironment.RevitVersion, "KeyboardShortcuts.xml");
+            string appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            return Path.Combine(appDataPath, "Autodesk", "Revit", "Autodesk Revit " + PluginEnvironment.RevitVersion, "KeyboardShortcuts.xml");
         }
     }
 }
