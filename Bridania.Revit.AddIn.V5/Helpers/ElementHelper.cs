@@ -126,7 +126,7 @@ internal static partial class ElementHelper
             .Where(e => e.Category != null
                         && e.Category.CategoryType == CategoryType.Model
                         && !e.IsHidden(document.ActiveView)
-                        && e.Category.Name != "Detail Items");
+                        && e.Category.Name != Constants.FamilyCategories.DetailItems);
     }
     
     internal static void SelectByUniqueIds(UIDocument uiDocument, string[] uniqueIds)

@@ -21,7 +21,7 @@ internal static class ExportHelper
             if (assembly3dView is not null)
             {
                 var ifcFileName = SanitizeFileName(assemblyName);
-                doc.ExecuteWithinTransaction("Export IFC", () =>
+                doc.ExecuteWithinTransaction(Constants.TransactionNames.ExportIfc, () =>
                 {
                     var ifcExportOptions = new IFCExportOptions { FilterViewId = assembly3dView.Id };
                     ifcExportOptions.AddOption("StoreIFCGUID", true.ToString());

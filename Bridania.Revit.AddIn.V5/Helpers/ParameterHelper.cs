@@ -213,7 +213,7 @@ namespace Bridania.Revit.AddIn.V5.Helpers
 
         private static void SaveLengthParameter(Element element)
         {
-            var parameters = element.GetParameters("Length");
+            var parameters = element.GetParameters(Constants.Length);
 
             foreach (var parameter in parameters)
             {
