@@ -33,7 +33,7 @@ namespace Bridania.Revit.AddIn.V5
         private const string FavoriteListButton = "FavoriteListButton";
         private const string AddSystemFamilyButton = "AddSystemFamilyButton";
         private const string SettingButton = "SettingButton";
-        private const string SchduleInSheetButton = "SchduleInSheetButton";
+        private const string ScheduleInSheetButton = "SchduleInSheetButton";
         private const string CheckForBccUpdateButton = "CheckForBccUpdateButton";
 
         protected static readonly List<RibbonPanel> panels = new();
@@ -57,68 +57,68 @@ namespace Bridania.Revit.AddIn.V5
 
         private static void CreateUserPanel(UIControlledApplication application)
         {
-            RibbonPanel panel1 = application.CreateRibbonPanel(RibbonTabName, UserPanelName);
-            _ = panel1.AddItem(GetSignInButton());
-            _ = panel1.AddItem(GetSignOutButton());
+            RibbonPanel userPanel = application.CreateRibbonPanel(RibbonTabName, UserPanelName);
+            _ = userPanel.AddItem(GetSignInButton());
+            _ = userPanel.AddItem(GetSignOutButton());
 
-            panels.Add(panel1);
+            panels.Add(userPanel);
         }
 
         private static void CreateBomOfficePanel(UIControlledApplication application)
         {
-            RibbonPanel panel2 = application.CreateRibbonPanel(RibbonTabName, "BOM office");
-            _ = panel2.AddItem(GetScanButton());
-            _ = panel2.AddStackedItems(GetScheduleModelButton(), GetScheduleViewButton(), GetScheduleSelectionButton());
-            _ = panel2.AddItem(GetScheduleButton());
-            _ = panel2.AddItem(GetBomOfficeButton());
+            RibbonPanel bomOfficePanel = application.CreateRibbonPanel(RibbonTabName, "BOM office");
+            _ = bomOfficePanel.AddItem(GetScanButton());
+            _ = bomOfficePanel.AddStackedItems(GetScheduleModelButton(), GetScheduleViewButton(), GetScheduleSelectionButton());
+            _ = bomOfficePanel.AddItem(GetScheduleButton());
+            _ = bomOfficePanel.AddItem(GetBomOfficeButton());
 
-            panels.Add(panel2);
+            panels.Add(bomOfficePanel);
         }
 
         private static void CreateToolboxPanel(UIControlledApplication application)
         {
-            RibbonPanel panel3 = application.CreateRibbonPanel(RibbonTabName, "Toolbox");
-            _ = panel3.AddStackedItems(GetAssemblyModelButton(), GetAssemblyViewButton(), GetAssemblySelectionButton());
-            _ = panel3.AddItem(GetQuickScanButton());
-            _ = panel3.AddItem(GetGroupToAssemblyButton());
-            _ = panel3.AddItem(GetInsertProductDataButton());
-            _ = panel3.AddItem(GetScheduleInSheetButton());
-            _ = panel3.AddItem(GetFloorPlanButton());
-            _ = panel3.AddItem(GetUniqueIdSearchButton());
-            _ = panel3.AddItem(GetActionButton());
+            RibbonPanel toolboxPanel = application.CreateRibbonPanel(RibbonTabName, "Toolbox");
+            _ = toolboxPanel.AddStackedItems(GetAssemblyModelButton(), GetAssemblyViewButton(), GetAssemblySelectionButton());
+            _ = toolboxPanel.AddItem(GetQuickScanButton());
+            _ = toolboxPanel.AddItem(GetGroupToAssemblyButton());
+            _ = toolboxPanel.AddItem(GetInsertProductDataButton());
+            _ = toolboxPanel.AddItem(GetScheduleInSheetButton());
+            _ = toolboxPanel.AddItem(GetFloorPlanButton());
+            _ = toolboxPanel.AddItem(GetUniqueIdSearchButton());
+            _ = toolboxPanel.AddItem(GetActionButton());
 
-            panels.Add(panel3);
+            panels.Add(toolboxPanel);
 
             ContextualHelp contextualHelp = new(ContextualHelpType.Url, Urls.FaqUrl);
-            panel3.GetItems()[2].SetContextualHelp(contextualHelp);
+            toolboxPanel.GetItems()[2].SetContextualHelp(contextualHelp);
         }
 
         private static void CreateBccPanel(UIControlledApplication application)
         {
-            RibbonPanel panel4 = application.CreateRibbonPanel(RibbonTabName, "BIM content creator");
-            _ = panel4.AddItem(GetBccButton());
-            _ = panel4.AddItem(GetTagAndScheduleButton());
-            _ = panel4.AddItem(GetFavoriteListButton());
-            _ = panel4.AddItem(GetAddSystemFamilyButton());
-            _ = panel4.AddItem(GetCheckForBccUpdateButton());
+            RibbonPanel bimContentCreatorPanel = application.CreateRibbonPanel(RibbonTabName, "BIM content creator");
+            _ = bimContentCreatorPanel.AddItem(GetBccButton());
+            _ = bimContentCreatorPanel.AddItem(GetTagAndScheduleButton());
+            _ = bimContentCreatorPanel.AddItem(GetFavoriteListButton());
+            _ = bimContentCreatorPanel.AddItem(GetAddSystemFamilyButton());
+            _ = bimContentCreatorPanel.AddItem(GetCheckForBccUpdateButton());
 
-            panels.Add(panel4);
+            panels.Add(bimContentCreatorPanel);
         }
 
         private static void CreateSettingPanel(UIControlledApplication application)
         {
-            RibbonPanel panel5 = application.CreateRibbonPanel(RibbonTabName, SettingPanelName);
-            _ = panel5.AddItem(GetSettingButton());
+            RibbonPanel settingPanel = application.CreateRibbonPanel(RibbonTabName, SettingPanelName);
+            _ = settingPanel.AddItem(GetSettingButton());
 
-            panels.Add(panel5);
+            panels.Add(settingPanel);
         }
 
         private static void CreateHelpPanel(UIControlledApplication application)
         {
-            RibbonPanel panel6 = application.CreateRibbonPanel(RibbonTabName, HelpPanelName);
-            _ = panel6.AddStackedItems(GetAboutButton(), GetFaqButton());
+            RibbonPanel helpPanel = application.CreateRibbonPanel(RibbonTabName, HelpPanelName);
+            _ = helpPanel.AddStackedItems(GetAboutButton(), GetFaqButton());
 
-            panels.Add(panel6);
+            panels.Add(helpPanel);
         }
 
         private static PushButtonData GetSignInButton()
@@ -371,7 +371,7 @@ namespace Bridania.Revit.AddIn.V5
         private static PushButtonData GetScheduleInSheetButton()
         {
             PushButtonData button = new(
-                SchduleInSheetButton,
+                ScheduleInSheetButton,
                 "Schedule\nIn Sheet",
                 Common.AssemblyLocation,
                 typeof(ScheduleInSheetCommand).FullName)
@@ -558,7 +558,7 @@ namespace Bridania.Revit.AddIn.V5
                                 || !(Common.User?.IsSsoSignIn ?? false);
                             break;
                         }
-                    case SchduleInSheetButton:
+                    case ScheduleInSheetButton:
                         {
                             item.Enabled = isInSheetView & hasProjectGuid;
                             item.Visible = IsInDevelopmentOrTest();
@@ -576,12 +576,12 @@ namespace Bridania.Revit.AddIn.V5
             }
         }
 
-        protected static void EnableOnSelection(bool isEnable)
+        protected static void EnableOnSelection(bool isEnabled)
         {
             panels.SelectMany(x => x.GetItems())
                 .Where(x => EnableOnSelectionButtonNames.Contains(x.Name))
                 .ToList()
-                .ForEach(x => x.Enabled = isEnable);
+                .ForEach(x => x.Enabled = isEnabled);
         }
 
         private static bool IsInDevelopmentOrTest() => Urls.ApiUrl.StartsWith(ApiUrlDev) || Urls.ApiUrl == ApiUrlTest;
