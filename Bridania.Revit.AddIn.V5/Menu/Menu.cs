@@ -123,7 +123,7 @@ namespace Bridania.Revit.AddIn.V5
 
         private static PushButtonData GetSignInButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 "SignInButton",
                 "Sign In",
                 Common.AssemblyLocation,
@@ -131,13 +131,11 @@ namespace Bridania.Revit.AddIn.V5
             {
                 LargeImage = GetBitmapImageFromSvg("signIn-small.svg")
             };
-
-            return button;
         }
 
         private static PushButtonData GetSignOutButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 "SignOutButton",
                 "Sign Out",
                 Common.AssemblyLocation,
@@ -145,13 +143,11 @@ namespace Bridania.Revit.AddIn.V5
             {
                 LargeImage = GetBitmapImageFromSvg("signIn-small.svg")
             };
-
-            return button;
         }
 
         private static PushButtonData GetScanButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 ScanModelButton,
                 "Synchronize\nwith Model",
                 Common.AssemblyLocation,
@@ -160,13 +156,11 @@ namespace Bridania.Revit.AddIn.V5
                 LargeImage = GetBitmapImageFromSvg("synchronize-model.svg"),
                 ToolTip = "With this function you will synchronize the Revit model with the web version."
             };
-
-            return button;
         }
 
         private static PushButtonData GetScheduleModelButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 "ScheduleModelButton",
                 "Schedule Entire Model",
                 Common.AssemblyLocation,
@@ -176,13 +170,11 @@ namespace Bridania.Revit.AddIn.V5
                 ToolTip = "Create a schedule of entire model of the project.",
                 LongDescription = "The schedule list the component information corresponds to the article information in BIM Content Creator. The schedule will be saved in the BOM Office."
             };
-
-            return button;
         }
 
         private static PushButtonData GetScheduleViewButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 "ScheduleViewButton",
                 "Schedule Current View",
                 Common.AssemblyLocation,
@@ -192,13 +184,11 @@ namespace Bridania.Revit.AddIn.V5
                 ToolTip = "Create a schedule within the current view.",
                 LongDescription = "The schedule list the component information corresponds to the article information in BIM Content Creator. The schedule will be saved in the BOM Office."
             };
-
-            return button;
         }
 
         private static PushButtonData GetScheduleSelectionButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 "ScheduleSelectionButton",
                 "Schedule Selection",
                 Common.AssemblyLocation,
@@ -208,13 +198,11 @@ namespace Bridania.Revit.AddIn.V5
                 ToolTip = "Create a schedule by selecting element.",
                 LongDescription = "The schedule list the component information corresponds to the article information in BIM Content Creator. The schedule will be saved in the BOM Office."
             };
-
-            return button;
         }
 
         private static PushButtonData GetScheduleButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 "ScheduleButton",
                 "Schedule\nList",
                 Common.AssemblyLocation,
@@ -222,13 +210,11 @@ namespace Bridania.Revit.AddIn.V5
             {
                 LargeImage = GetBitmapImageFromSvg("schedule-list.svg")
             };
-
-            return button;
         }
 
         private static PushButtonData GetBomOfficeButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 "BomOfficeButton",
                 "Online",
                 Common.AssemblyLocation,
@@ -237,13 +223,11 @@ namespace Bridania.Revit.AddIn.V5
                 LargeImage = GetBitmapImageFromSvg("bom-online.svg"),
                 ToolTip = "You will direct visit your project in web version BOM office."
             };
-
-            return button;
         }
 
         private static PushButtonData GetAssemblyModelButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 "AssemblyScanModelButton",
                 "Prefab Entire Model",
                 Common.AssemblyLocation,
@@ -257,13 +241,11 @@ namespace Bridania.Revit.AddIn.V5
                                        <p>  Counting happens in the schedule function.</p><p>• Articles who aren’t related to prefab model.</p>
                                        <p>  Will shown in unparented articles folder.</p>"
             };
-
-            return button;
         }
 
         private static PushButtonData GetAssemblyViewButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 "AssemblyScanViewButton",
                 "Prefab Current View",
                 Common.AssemblyLocation,
@@ -278,13 +260,11 @@ namespace Bridania.Revit.AddIn.V5
                                        <p>  Counting happens in the schedule function.</p><p>• Articles who aren’t related to prefab model.</p>
                                        <p>  Will shown in unparented articles folder.</p>"
             };
-
-            return button;
         }
 
         private static PushButtonData GetAssemblySelectionButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 "AssemblyScanSelectionButton",
                 "Prefab Selection",
                 Common.AssemblyLocation,
@@ -299,13 +279,11 @@ namespace Bridania.Revit.AddIn.V5
                                        <p>  Counting happens in the schedule function.</p><p>• Articles who aren’t related to prefab model.</p>
                                        <p>  Will shown in unparented articles folder.</p>"
             };
-
-            return button;
         }
 
         private static PushButtonData GetQuickScanButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 "QuickScanButton",
                 "Quick Scan",
                 Common.AssemblyLocation,
@@ -319,13 +297,11 @@ namespace Bridania.Revit.AddIn.V5
                                        <p>• Unknown: No information of the component. </p>
                                        <p>• Special: The component is a special article. </p>"
             };
-
-            return button;
         }
 
         private static PushButtonData GetGroupToAssemblyButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 "GroupToAssemblyButton",
                 "Convert Group\nTo Assembly",
                 Common.AssemblyLocation,
@@ -341,13 +317,11 @@ namespace Bridania.Revit.AddIn.V5
                                     <p></p>
                                     <p>Note: Groups can be equal after user mirror them. </p>"
             };
-
-            return button;
         }
 
         private static PushButtonData GetInsertProductDataButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 "InsertProductDataButton",
                 "Insert\nProduct Data",
                 Common.AssemblyLocation,
@@ -364,13 +338,11 @@ namespace Bridania.Revit.AddIn.V5
                                     <p>7. RFC_Length </p>
                                     <p>8. RFC_Import_Date (Synchronize date with model) </p>"
             };
-
-            return button;
         }
 
         private static PushButtonData GetScheduleInSheetButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 ScheduleInSheetButton,
                 "Schedule\nIn Sheet",
                 Common.AssemblyLocation,
@@ -382,8 +354,6 @@ namespace Bridania.Revit.AddIn.V5
                                        <p>• If you want to update your changed view template or you want to show your hidden elements then you should update your schedule.</p>
                                        <p>• Because all new elements in view / project will be available in the schedule. (also elements who are hidden by view template)</p>"
             };
-
-            return button;
         }
 
         private static PushButtonData GetFloorPlanButton() =>
@@ -399,7 +369,7 @@ namespace Bridania.Revit.AddIn.V5
 
         private static PushButtonData GetUniqueIdSearchButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 "UniqueIdSearchButton",
                 "Search\nUnique ID",
                 Common.AssemblyLocation,
@@ -411,8 +381,6 @@ namespace Bridania.Revit.AddIn.V5
                                        <p>• With button “Show”.  The window will stay for showing the products.</p>
                                        <p>• With button “Ok”.  The windows will hide, and showing the products.</p>"
             };
-
-            return button;
         }
 
         private static PushButtonData GetActionButton() =>
@@ -427,7 +395,7 @@ namespace Bridania.Revit.AddIn.V5
 
         private static PushButtonData GetBccButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 BccButton,
                 "Content",
                 Common.AssemblyLocation,
@@ -436,8 +404,6 @@ namespace Bridania.Revit.AddIn.V5
                 LargeImage = GetBitmapImageFromSvg("bcc.svg"),
                 ToolTip = "You can insert models from the Bim Content Creator directly in you model. Web version: https://bcc.contentcreator.example"
             };
-
-            return button;
         }
 
         private static PushButtonData GetCheckForBccUpdateButton() =>
@@ -452,7 +418,7 @@ namespace Bridania.Revit.AddIn.V5
 
         private static PushButtonData GetTagAndScheduleButton()
         {
-            PushButtonData button = new(
+            return new PushButtonData(
                 TagAndScheduleButton,
                 "Tag &\nSchedule",
                 Common.AssemblyLocation,
@@ -463,8 +429,6 @@ namespace Bridania.Revit.AddIn.V5
                 LongDescription = @"<p>Each loaded Tag Family specifies each Family Category. Place the Tag Family to the element by using annotation function. </p>
                                     <p>The Schedule Family contains specific parameter of the elements which correspond to relevant field of each category. Use Prefab function to select the desired Schedule Family into your sheets. </p>"
             };
-
-            return button;
         }
 
         private static PushButtonData GetFavoriteListButton() =>
