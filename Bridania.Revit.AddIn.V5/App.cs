@@ -26,7 +26,7 @@ public sealed class App : Menu, IExternalApplication
     private EventHandler<ViewActivatedEventArgs>? viewActivatedHandler;
     private static bool HasProjectGuid;
     
-    internal static bool IsAquireViewChanged { get; set; } = false;
+    internal static bool IsAcquireViewChanged { get; set; } = false;
 
     public Result OnStartup(UIControlledApplication application)
     {
@@ -105,7 +105,7 @@ public sealed class App : Menu, IExternalApplication
 
         if (transactionNames.Contains(Constants.TransactionNames.AcquireViews))
         {
-            IsAquireViewChanged = true;
+            IsAcquireViewChanged = true;
         }
 
         ModifiedElementIds.AddRange(e.GetModifiedElementIds());

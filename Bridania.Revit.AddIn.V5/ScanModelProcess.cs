@@ -182,16 +182,16 @@ public sealed class ScanModelProcess : BaseLongRunningProcess
             return true;
         }
 
-        var systemFamilyFamilyApi = RestService.For<ISystemFamilyArticleApi>(Urls.ApiUrl);
+        var systemFamilyArticleApi = RestService.For<ISystemFamilyArticleApi>(Urls.ApiUrl);
         var systemFamilyWithInsulationNameList =
-            systemFamilyFamilyApi.GetFamilyTypesWithInsulationAsync(Common.User?.Token).GetAwaiter().GetResult().ToHashSet();
+            systemFamilyArticleApi.GetFamilyTypesWithInsulationAsync(Common.User?.Token).GetAwaiter().GetResult().ToHashSet();
 
-        SetSystemfamilyInsulation(systemFamilyWithInsulationNameList);
+        SetSystemFamilyWithInsulation(systemFamilyWithInsulationNameList);
 
         return true;
     }
 
-    private static void SetSystemfamilyInsulation(HashSet<string> systemFamilyWithInsulationNames)
+    private static void SetSystemFamilyWithInsulation(HashSet<string> systemFamilyWithInsulationNames)
     {
         systemFamilyWithInsulation = systemFamilyWithInsulationNames;
     }
@@ -352,7 +352,7 @@ public sealed class ScanModelProcess : BaseLongRunningProcess
     {
         LastVisitedElements.Clear();
         App.ModifiedElementIds.Clear();
-        App.IsAquireViewChanged = false;
+        App.IsAcquireViewChanged = false;
         App.SyncRequired[_projectGuid] = false;
     }
 
@@ -749,7 +749,7 @@ public sealed class ScanModelProcess : BaseLongRunningProcess
     {
         var allAssemblyTypes = AssemblyHelper.GetAllAssemblyTypes(_document);
         var modifiedElementIds = App.ModifiedElementIds.ToHashSet();
-        if (!isScanInProgress && !App.IsAquireViewChanged &&
+        if (!isScanInProgress && !App.IsAcquireViewChanged &&
             !allAssemblyTypes.Exists(x => modifiedElementIds.Contains(x.Id)))
         {
             return true;

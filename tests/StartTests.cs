@@ -77,8 +77,8 @@ namespace Bridania.Revit.Tests
         {
             var projectGuid = Guid.NewGuid();
             Assert.True(ParameterHelper.SetProjectDetails(model.Document, new BomProjectDto { ProjectGuid = projectGuid }));
-            var (modified, acquireViews) = (App.ModifiedElementIds, App.IsAquireViewChanged);
-            (App.ModifiedElementIds, App.IsAquireViewChanged) = (new(), false);
+            var (modified, acquireViews) = (App.ModifiedElementIds, App.IsAcquireViewChanged);
+            (App.ModifiedElementIds, App.IsAcquireViewChanged) = (new(), false);
             Subscribe(new App(), model.ControlledApplication.ControlledApplication);
             try
             {
@@ -88,7 +88,7 @@ namespace Bridania.Revit.Tests
 
                 model.Document.ExecuteWithinTransaction(AddIn.V5.Constants.TransactionNames.AcquireViews, () => model.Level.Name = "Level B");
                 Assert.True(App.SyncRequired[projectGuid]);
-                Assert.True(App.IsAquireViewChanged);
+                Assert.True(App.IsAcquireViewChanged);
                 Assert.Equal(new[] { model.Level.Id }, App.ModifiedElementIds);
 
                 model.Document.Close();
@@ -96,7 +96,7 @@ namespace Bridania.Revit.Tests
             }
             finally
             {
-                (App.ModifiedElementIds, App.IsAquireViewChanged) = (modified, acquireViews);
+                (App.ModifiedElementIds, App.IsAcquireViewChanged) = (modified, acquireViews);
                 App.SyncRequired.Remove(projectGuid);
             }
         }
