@@ -79,14 +79,14 @@ public sealed class App : Menu, IExternalApplication
     /// <param name="elementSelected">True if user has selected 1 element</param>
     internal static void UpdateMenu(bool authenticated, Document? document = null, bool? elementSelected = null)
     {
-        var viewSheet = document?.ActiveView is ViewSheet;
+        var isInSheetView = document?.ActiveView is ViewSheet;
         
         if (authenticated && document is not null)
         {
             HasProjectGuid = ProjectHelper.IsProjectActive(ParameterHelper.GetProjectGuidValue(document), false);
         }
 
-        UpdatePanels(authenticated, HasProjectGuid, viewSheet);
+        UpdatePanels(authenticated, HasProjectGuid, isInSheetView);
 
         if (elementSelected is not null)
         {

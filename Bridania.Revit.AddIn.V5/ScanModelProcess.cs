@@ -726,20 +726,20 @@ public sealed class ScanModelProcess : BaseLongRunningProcess
 
     private static XYZ GetLocation(Element element)
     {
-        var locationCurve = element.Location;
-        if (locationCurve == null)
+        var location = element.Location;
+        if (location == null)
         {
             return null;
         }
 
-        if (locationCurve is LocationPoint locationPoint)
+        if (location is LocationPoint locationPoint)
         {
             return locationPoint.Point;
         }
 
-        if (locationCurve is LocationCurve location)
+        if (location is LocationCurve locationCurve)
         {
-            return location.Curve.Evaluate(0.5, true);
+            return locationCurve.Curve.Evaluate(0.5, true);
         }
 
         return null;

@@ -49,18 +49,18 @@ namespace Bridania.Revit.AddIn.V5.Proxies
         {
             var bimIds = JsonSerializer.Deserialize<List<int>>(serializedBimIds);
 
-            var resultStatues = new List<ResultStatus>();
+            var resultStatuses = new List<ResultStatus>();
 
-            foreach (var item in bimIds)
+            foreach (var bimId in bimIds)
             {
-                var bimContent = LoadFamilyHelper.GetBimContent(item);
+                var bimContent = LoadFamilyHelper.GetBimContent(bimId);
 
                 var result = LoadFamilyHelper.LoadModel(uIApplication, bimContent, false, out _);
 
-                resultStatues.Add(result);
+                resultStatuses.Add(result);
             }
 
-            return JsonSerializer.Serialize(resultStatues);
+            return JsonSerializer.Serialize(resultStatuses);
         }
     }
 }

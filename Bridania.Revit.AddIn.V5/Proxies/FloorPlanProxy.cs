@@ -20,9 +20,9 @@ namespace Bridania.Revit.AddIn.V5.Proxies
 
         public void CreateFloorPlan(int levelId, string viewTemplateIds)
         {
-            var levelIds = JsonSerializer.Deserialize<List<int>>(viewTemplateIds);
+            var viewTemplateIdList = JsonSerializer.Deserialize<List<int>>(viewTemplateIds);
 
-            var result = FloorPlanHelper.CreateFloorPlan(uIApplication, levelId, levelIds);
+            var result = FloorPlanHelper.CreateFloorPlan(uIApplication, levelId, viewTemplateIdList);
 
             if (result.Status == ResultStatusFlag.Success)
             {

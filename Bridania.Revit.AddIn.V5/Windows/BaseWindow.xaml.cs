@@ -57,7 +57,7 @@ namespace Bridania.Revit.AddIn.V5.Windows
         {
             var webViewEnvironment = CoreWebView2Environment.CreateAsync(null, LocalStorageHelper.GetFolder());
             webView = new Microsoft.Web.WebView2.Wpf.WebView2();
-            webView.Initialized += async (s, d) =>
+            webView.Initialized += async (sender, e) =>
             {
                 await webView.EnsureCoreWebView2Async(await webViewEnvironment).ConfigureAwait(true);
                 await InitializeProxy(route, uIApplication);

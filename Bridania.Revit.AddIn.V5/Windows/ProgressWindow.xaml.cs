@@ -7,7 +7,7 @@ namespace Bridania.Revit.AddIn.V5.Windows
     [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
     public partial class ProgressWindow
     {
-        private ILongRunningProcess _scanProcess;
+        private ILongRunningProcess _longRunningProcess;
         private BackgroundWorker _backgroundWorker;
         private bool _isWorkerRunCompleted;
 
@@ -15,7 +15,7 @@ namespace Bridania.Revit.AddIn.V5.Windows
 
         public ProgressWindow(ILongRunningProcess longRunningProcess)
         {
-            _scanProcess = longRunningProcess;
+            _longRunningProcess = longRunningProcess;
             InitializeComponent();
             InitializeBackgroundWorker();
         }
@@ -39,7 +39,7 @@ namespace Bridania.Revit.AddIn.V5.Windows
                 return;
             }
 
-            IsSuccess = _scanProcess.Execute(_backgroundWorker);
+            IsSuccess = _longRunningProcess.Execute(_backgroundWorker);
         }
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -19,14 +19,14 @@ namespace Bridania.Revit.AddIn.V5.Windows
 
         private void ShowButtonClick(object sender, RoutedEventArgs e)
         {
-            var splitted = uniqueIdTextBox.Text.Trim().Split(Convert.ToChar(";"));
-            ElementHelper.SelectAndShowByUniqueIds(uIApplication.ActiveUIDocument, splitted, false);
+            var uniqueIds = uniqueIdTextBox.Text.Trim().Split(Convert.ToChar(";"));
+            ElementHelper.SelectAndShowByUniqueIds(uIApplication.ActiveUIDocument, uniqueIds, false);
         }
 
         private void OkButtonClick(object sender, RoutedEventArgs e)
         {
-            var splitted = uniqueIdTextBox.Text.Trim().Split(Convert.ToChar(";"));
-            ElementHelper.SelectByUniqueIds(uIApplication.ActiveUIDocument, splitted);
+            var uniqueIds = uniqueIdTextBox.Text.Trim().Split(Convert.ToChar(";"));
+            ElementHelper.SelectByUniqueIds(uIApplication.ActiveUIDocument, uniqueIds);
             Close();
         }
 
