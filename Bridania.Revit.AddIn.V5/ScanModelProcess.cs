@@ -702,8 +702,8 @@ public sealed class ScanModelProcess : BaseLongRunningProcess
             TypeUniqueId = typeElement.UniqueId,
             TypeVersionGuid = typeElement.VersionGuid,
             FamilyName = typeElement.FamilyName,
-            FamilyType = @element.Name,
-            FamilyCategory = @element.Category.Name,
+            FamilyType = element.Name,
+            FamilyCategory = element.Category.Name,
             AssemblyInstanceUniqueId = assemblyInstance?.UniqueId,
             LocationXYZ = GetLocation(element)?.ToString()
         };

@@ -19,9 +19,8 @@ namespace Bridania.Revit.AddIn.V5.Proxies
             await RevitTask.RunAsync(app =>
             {
                 var projectGuid = ParameterHelper.GetProjectGuid(app.ActiveUIDocument.Document);
-                string bomUrl = Urls.BomUrl;
 
-                CommonHelper.GoTo($"{bomUrl}/Details/{projectGuid}?token={Common.User?.Token}");
+                CommonHelper.GoTo($"{Urls.BomUrl}/Details/{projectGuid}?token={Common.User?.Token}");
                 window.Close();
             });
         }

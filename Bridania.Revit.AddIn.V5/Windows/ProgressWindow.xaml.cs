@@ -78,7 +78,7 @@ namespace Bridania.Revit.AddIn.V5.Windows
                 }
                 else
                 {
-                    e.Cancel = _isWorkerRunCompleted ? false : true;
+                    e.Cancel = !_isWorkerRunCompleted;
                 }
             }
         }

@@ -19,13 +19,13 @@ namespace Bridania.Revit.AddIn.V5.Windows
 
         private void ShowButtonClick(object sender, RoutedEventArgs e)
         {
-            var uniqueIds = uniqueIdTextBox.Text.Trim().Split(Convert.ToChar(";"));
+            var uniqueIds = uniqueIdTextBox.Text.Trim().Split(';');
             ElementHelper.SelectAndShowByUniqueIds(uIApplication.ActiveUIDocument, uniqueIds, false);
         }
 
         private void OkButtonClick(object sender, RoutedEventArgs e)
         {
-            var uniqueIds = uniqueIdTextBox.Text.Trim().Split(Convert.ToChar(";"));
+            var uniqueIds = uniqueIdTextBox.Text.Trim().Split(';');
             ElementHelper.SelectByUniqueIds(uIApplication.ActiveUIDocument, uniqueIds);
             Close();
         }
