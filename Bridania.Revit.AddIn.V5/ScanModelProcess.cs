@@ -429,16 +429,16 @@ public sealed class ScanModelProcess : BaseLongRunningProcess
     private void VisitFamily(ElementDto dto, FamilyInstance familyInstance, ref List<ElementDto> newElements,
         ref List<ElementDto> changedElements)
     {
-        if (familyInstance.Category.Name == "Duct Fittings" || familyInstance.Category.Name == "Pipe Fittings" ||
-            familyInstance.Category.Name == "Duct Accessories")
+        if (familyInstance.Category.Name == Constants.FamilyCategories.DuctFittings || familyInstance.Category.Name == Constants.FamilyCategories.PipeFittings ||
+            familyInstance.Category.Name == Constants.FamilyCategories.DuctAccessories)
         {
-            var partType = familyInstance.Symbol.Family.GetParameters("Part Type");
+            var partType = familyInstance.Symbol.Family.GetParameters(Constants.PartType);
             if (partType.Count == 1)
             {
-                if (partType[0].AsValueString() == "Elbow" || familyInstance.Category.Name == "Duct Accessories")
+                if (partType[0].AsValueString() == Constants.ElbowPartType || familyInstance.Category.Name == Constants.FamilyCategories.DuctAccessories)
                 {
-                    dto.Length = GetIntegerParameterValue(familyInstance, "Length");
-                    dto.IsElbow = partType[0].AsValueString() == "Elbow";
+                    dto.Length = GetIntegerParameterValue(familyInstance, Constants.Length);
+                    dto.IsElbow = partType[0].AsValueString() == Constants.ElbowPartType;
                 }
             }
         }
@@ -464,7 +464,7 @@ public sealed class ScanModelProcess : BaseLongRunningProcess
 
     private static void VisitSystemFamily(ElementDto dto, Element element, ElementType elementType)
     {
-        dto.Length = GetIntegerParameterValue(element, "Length");
+        dto.Length = GetIntegerParameterValue(element, Constants.Length);
         SetSize(dto, element, elementType);
         SetPipeSegment(dto, element);
     }
@@ -508,12 +508,12 @@ public sealed class ScanModelProcess : BaseLongRunningProcess
 
     private static string GetPipeSizeOfPipeInsulation(Element element)
     {
-        return GetIntegerPart(GetStringParameterValue(element, "Pipe Size"));
+        return GetIntegerPart(GetStringParameterValue(element, Constants.PipeSize));
     }
 
     private static string GetDuctSizeOfDuctInsulation(Element element)
     {
-        return GetIntegerPart(GetStringParameterValue(element, "Duct Size"));
+        return GetIntegerPart(GetStringParameterValue(element, Constants.DuctSize));
     }
 
     private static string GetIntegerPart(string size)
@@ -715,8 +715,8 @@ public sealed class ScanModelProcess : BaseLongRunningProcess
             dto.PosNr = posNr;
             dto.PosSub = posSub;
             dto.LengthTotal = (decimal)ParameterHelper.GetParameterValue(element, Parameters.RFC_Length_Total_L);
-            dto.Comments = ParameterHelper.GetLookupParameterValueAsString(element, "RFC Comments");
-            dto.AirFlow = ParameterHelper.GetLookupParameterValueAsString(element, "RFC_Air_flow");
+            dto.Comments = ParameterHelper.GetLookupParameterValueAsString(element, Constants.Parameters.LPComments);
+            dto.AirFlow = ParameterHelper.GetLookupParameterValueAsString(element, Constants.Parameters.RFCAirflow);
             dto.Restriction = ParameterHelper.GetParameterValueAsString(element, Parameters.RFC_Restriction);
         }
 

@@ -44,7 +44,7 @@ public class SettingCommand : BaseCommand
     {
         var commands = new List<KeyboardShortcutDto>();
 
-        var panels = uIApplication.GetRibbonPanels("Bridania Family");
+        var panels = uIApplication.GetRibbonPanels(Constants.RibbonTabName);
 
         foreach (var panel in panels)
         {

@@ -58,14 +58,14 @@ namespace Bridania.Revit.AddIn.V5.Proxies
 
             if (SyncHelper.Scan(app.ActiveUIDocument.Document, projectGuid) == Result.Succeeded)
             {
-                var window = new BaseWindow(null, Routes.FirstSynchronizationCompleted, "Synchronize model", WindowSizes.SynchronizeModel);
+                var window = new BaseWindow(null, Routes.FirstSynchronizationCompleted, WindowTitles.SynchronizeModel, WindowSizes.SynchronizeModel);
                 window.ShowDialog();
 
                 App.UpdateMenu(true, app.ActiveUIDocument.Document, app.ActiveUIDocument.Selection.GetElementIds().Count > 0);
             }
             else
             {
-                var window = new BaseWindow(app, Routes.RetrySynchronization, "Synchronize model", WindowSizes.SynchronizeModel);
+                var window = new BaseWindow(app, Routes.RetrySynchronization, WindowTitles.SynchronizeModel, WindowSizes.SynchronizeModel);
                 window.ShowDialog();
 
                 if (window.IsRetryTheSynchronize)
