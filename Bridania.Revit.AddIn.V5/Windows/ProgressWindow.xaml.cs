@@ -20,7 +20,7 @@ namespace Bridania.Revit.AddIn.V5.Windows
             InitializeBackgroundWorker();
         }
 
-        #region BackgroundWorker BaseRuns
+        #region BackgroundWorker Handlers
 
         private void InitializeBackgroundWorker()
         {
@@ -59,7 +59,7 @@ namespace Bridania.Revit.AddIn.V5.Windows
 
         #endregion
 
-        #region Window EventBaseRuns
+        #region Window Event Handlers
 
         protected override void OnContentRendered(EventArgs e)
         {
