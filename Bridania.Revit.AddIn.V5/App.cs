@@ -26,7 +26,7 @@ public sealed class App : Menu, IExternalApplication
     private EventHandler<ViewActivatedEventArgs>? viewActivatedHandler;
     private static bool HasProjectGuid;
     
-    internal static bool IsAquireViewChanged { get; set; } = false;
+    internal static bool IsAcquireViewChanged { get; set; } = false;
 
     public Result OnStartup(UIControlledApplication application)
     {
@@ -79,14 +79,14 @@ public sealed class App : Menu, IExternalApplication
     /// <param name="elementSelected">True if user has selected 1 element</param>
     internal static void UpdateMenu(bool authenticated, Document? document = null, bool? elementSelected = null)
     {
-        var viewSheet = document?.ActiveView is ViewSheet;
+        var isInSheetView = document?.ActiveView is ViewSheet;
         
         if (authenticated && document is not null)
         {
             HasProjectGuid = ProjectHelper.IsProjectActive(ParameterHelper.GetProjectGuidValue(document), false);
         }
 
-        UpdatePanels(authenticated, HasProjectGuid, viewSheet);
+        UpdatePanels(authenticated, HasProjectGuid, isInSheetView);
 
         if (elementSelected is not null)
         {
@@ -105,7 +105,7 @@ public sealed class App : Menu, IExternalApplication
 
         if (transactionNames.Contains(Constants.TransactionNames.AcquireViews))
         {
-            IsAquireViewChanged = true;
+            IsAcquireViewChanged = true;
         }
 
         ModifiedElementIds.AddRange(e.GetModifiedElementIds());

@@ -7,7 +7,7 @@ namespace Bridania.Revit.AddIn.V5.Windows
     [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
     public partial class ProgressWindow
     {
-        private ILongRunningProcess _scanProcess;
+        private ILongRunningProcess _longRunningProcess;
         private BackgroundWorker _backgroundWorker;
         private bool _isWorkerRunCompleted;
 
@@ -15,12 +15,12 @@ namespace Bridania.Revit.AddIn.V5.Windows
 
         public ProgressWindow(ILongRunningProcess longRunningProcess)
         {
-            _scanProcess = longRunningProcess;
+            _longRunningProcess = longRunningProcess;
             InitializeComponent();
             InitializeBackgroundWorker();
         }
 
-        #region BackgroundWorker BaseRuns
+        #region BackgroundWorker Handlers
 
         private void InitializeBackgroundWorker()
         {
@@ -39,7 +39,7 @@ namespace Bridania.Revit.AddIn.V5.Windows
                 return;
             }
 
-            IsSuccess = _scanProcess.Execute(_backgroundWorker);
+            IsSuccess = _longRunningProcess.Execute(_backgroundWorker);
         }
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -59,7 +59,7 @@ namespace Bridania.Revit.AddIn.V5.Windows
 
         #endregion
 
-        #region Window EventBaseRuns
+        #region Window Event Handlers
 
         protected override void OnContentRendered(EventArgs e)
         {
@@ -78,7 +78,7 @@ namespace Bridania.Revit.AddIn.V5.Windows
                 }
                 else
                 {
-                    e.Cancel = _isWorkerRunCompleted ? false : true;
+                    e.Cancel = !_isWorkerRunCompleted;
                 }
             }
         }
