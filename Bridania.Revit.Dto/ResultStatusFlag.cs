@@ -13,10 +13,5 @@ namespace Bridania.Revit.Dto
         Log = 1 << 4,
 
         GroupNameConflictWithAssemblyName = 1 << 5,
-
-        // other names used by the add-in
-        OK = Success,
-        SUCCESS = Success,
-        Failed = Error,
     }
 }

@@ -7,11 +7,5 @@ namespace Bridania.Revit.Dto
         FlexPipe,
         Duct,
         FlexDuct,
-
-        // other names used by the add-in
-        PIPE = Pipe, OuterTube = Pipe,
-        FLEX_PIPE = FlexPipe, FlexOuterTube = FlexPipe,
-        DUCT = Duct, Communication = Duct,
-        FLEX_DUCT = FlexDuct, FlexCommunication = FlexDuct,
     }
 }

@@ -227,7 +227,7 @@ namespace Bridania.Revit.Tests
             GroupHelper.UngroupAndDelete(model.Document, all.Where(g => !results.Exists(r => r.GroupName == g.Name)).Select(g => g.UniqueId).ToList());
 
             Assert.Equal(new[] { "Riser", "Riser", "Riser" }, results.Select(r => r.GroupName));
-            Assert.All(results, r => Assert.Equal(ResultStatusFlag.Failed, r.ResultStatus.Status));
+            Assert.All(results, r => Assert.Equal(ResultStatusFlag.Error, r.ResultStatus.Status));
             Assert.All(members.SelectMany(m => m), e => Assert.Equal((ElementId.InvalidElementId, true), (e.AssemblyInstanceId, e.GroupId != ElementId.InvalidElementId)));
             Assert.NotEqual(ElementId.InvalidElementId, free.AssemblyInstanceId);
             Assert.Equal((ElementId.InvalidElementId, ElementId.InvalidElementId), (inAssembly.GroupId, free.GroupId));

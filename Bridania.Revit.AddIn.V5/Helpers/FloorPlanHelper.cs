@@ -76,7 +76,7 @@ internal static class FloorPlanHelper
 
             return new ResultStatus
             {
-                Status = ResultStatusFlag.Failed
+                Status = ResultStatusFlag.Error
             };
         }
     }

@@ -218,7 +218,7 @@ namespace Bridania.Revit.AddIn.V5.Helpers
                     else
                     {
                         // Reported, so that the group is not ungrouped and deleted for nothing.
-                        result = new GroupToAssemblyResult() { ResultStatus = new ResultStatus() { Status = ResultStatusFlag.Failed, Message = "No assembly can be made of the group's elements." }, GroupName = groupName };
+                        result = new GroupToAssemblyResult() { ResultStatus = new ResultStatus() { Status = ResultStatusFlag.Error, Message = "No assembly can be made of the group's elements." }, GroupName = groupName };
                     }
                 }
                 catch (Exception e)
@@ -227,7 +227,7 @@ namespace Bridania.Revit.AddIn.V5.Helpers
                     {
                         ResultStatus = new ResultStatus()
                         {
-                            Status = ResultStatusFlag.Failed,
+                            Status = ResultStatusFlag.Error,
                             Message = e.Message,
                         },
                         GroupName = groupName

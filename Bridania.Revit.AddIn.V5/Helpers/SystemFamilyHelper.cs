@@ -54,7 +54,7 @@ internal static class SystemFamilyHelper
                 }
                 else if (systemPipeType != null && !isUpdate)
                 {
-                    resultStatuses.Add(new ResultStatus { Status = ResultStatusFlag.OK, Message = systemFamilyType.FamilyType + " was Updated successfully." });
+                    resultStatuses.Add(new ResultStatus { Status = ResultStatusFlag.Success, Message = systemFamilyType.FamilyType + " was Updated successfully." });
                 }
             }
         }
@@ -99,7 +99,7 @@ internal static class SystemFamilyHelper
 
     private static ResultStatus DuplicateType(Document document, ElementType originalElementType, SystemFamilyTypeDto systemFamilyType)
     {
-        ResultStatus returnValue = new ResultStatus { Status = ResultStatusFlag.OK };
+        ResultStatus returnValue = new ResultStatus { Status = ResultStatusFlag.Success };
 
         document.ExecuteWithinTransaction("Create system family", () =>
         {
@@ -144,7 +144,7 @@ internal static class SystemFamilyHelper
 
     private static void CreateScheduleType(Document document, SystemFamilyTypeDto systemFamilyTypeDto)
     {
-        if (systemFamilyTypeDto.FamilyCategory == SystemFamilyType.OuterTube)
+        if (systemFamilyTypeDto.FamilyCategory == SystemFamilyType.Pipe)
         {
             document.ExecuteWithinTransaction("Create schedule type", () =>
             {
@@ -179,14 +179,14 @@ internal static class SystemFamilyHelper
             {
                 switch (systemFamilyTypeDto.FamilyCategory)
                 {
-                    case SystemFamilyType.OuterTube:
+                    case SystemFamilyType.Pipe:
                         CreatePipeSegmentAndSizes(document, material, segmentAndSize);
                         break;
-                    case SystemFamilyType.FlexOuterTube:
+                    case SystemFamilyType.FlexPipe:
                         break;
-                    case SystemFamilyType.Communication:
+                    case SystemFamilyType.Duct:
                         break;
-                    case SystemFamilyType.FlexCommunication:
+                    case SystemFamilyType.FlexDuct:
                         break;
                 }
             }
@@ -236,7 +236,7 @@ internal static class SystemFamilyHelper
 
             ResultStatus resultStatus = LoadFamilyHelper.LoadModel(uIApplication, bimContent, false, out FamilySymbol loadedFamilySymbol);
 
-            if (resultStatus.Status == ResultStatusFlag.OK)
+            if (resultStatus.Status == ResultStatusFlag.Success)
             {
                 connector.FamilySymbolUniqueId = loadedFamilySymbol.UniqueId;
                 connector.FamilySymbolName = loadedFamilySymbol.Name;
@@ -417,7 +417,7 @@ internal static class SystemFamilyHelper
                 }
                 else if (systemFlexPipeType != null)
                 {
-                    resultStatuses.Add(new ResultStatus { Status = ResultStatusFlag.OK, Message = systemFamilyType.FamilyType + " was inserted successfully." });
+                    resultStatuses.Add(new ResultStatus { Status = ResultStatusFlag.Success, Message = systemFamilyType.FamilyType + " was inserted successfully." });
                 }
             }
         }
@@ -439,7 +439,7 @@ internal static class SystemFamilyHelper
 
             if (GetDuctType(document, systemFamilyType.FamilyType, shape) != null)
             {
-                resultStatuses.Add(new ResultStatus { Status = ResultStatusFlag.OK, Message = systemFamilyType.FamilyType + " already exists." });
+                resultStatuses.Add(new ResultStatus { Status = ResultStatusFlag.Success, Message = systemFamilyType.FamilyType + " already exists." });
             }
             else
             {
@@ -527,7 +527,7 @@ internal static class SystemFamilyHelper
 
             if (GetFlexDuctType(document, systemFamilyType.FamilyType, shape) != null)
             {
-                resultStatuses.Add(new ResultStatus { Status = ResultStatusFlag.OK, Message = systemFamilyType.FamilyType + " already exists." });
+                resultStatuses.Add(new ResultStatus { Status = ResultStatusFlag.Success, Message = systemFamilyType.FamilyType + " already exists." });
             }
             else
             {
@@ -576,16 +576,16 @@ internal static class SystemFamilyHelper
 
             switch (systemFamilyType.FamilyCategory)
             {
-                case SystemFamilyType.OuterTube:
+                case SystemFamilyType.Pipe:
                     elementType = GetPipeType(uIApplication.ActiveUIDocument.Document, systemFamilyType.FamilyType) as PipeType;
                     break;
-                case SystemFamilyType.FlexOuterTube:
+                case SystemFamilyType.FlexPipe:
                     elementType = GetFlexPipeType(uIApplication.ActiveUIDocument.Document, systemFamilyType.FamilyType) as FlexPipeType;
                     break;
-                case SystemFamilyType.Communication:
+                case SystemFamilyType.Duct:
                     elementType = GetDuctType(uIApplication.ActiveUIDocument.Document, systemFamilyType.FamilyType, GetSelectedShape(size));
                     break;
-                case SystemFamilyType.FlexCommunication:
+                case SystemFamilyType.FlexDuct:
                     elementType = GetFlexDuctType(uIApplication.ActiveUIDocument.Document, systemFamilyType.FamilyType, GetSelectedShape(size));
                     break;
             }
@@ -594,7 +594,7 @@ internal static class SystemFamilyHelper
             {
                 uIApplication.ActiveUIDocument.PostRequestForElementTypePlacement(elementType);
 
-                if (systemFamilyType.FamilyCategory == SystemFamilyType.OuterTube)
+                if (systemFamilyType.FamilyCategory == SystemFamilyType.Pipe)
                 {
                     await RevitTask.RunAsync(app => AddSegmentSizes(app.ActiveUIDocument.Document, systemFamilyType));
                 }
@@ -848,10 +848,10 @@ internal static class SystemFamilyHelper
 
         switch (systemFamilyType.FamilyCategory)
         {
-            case SystemFamilyType.FlexOuterTube:
+            case SystemFamilyType.FlexPipe:
                 await SetFlexPipeSize(elementId, size);
                 break;
-            case SystemFamilyType.Communication or SystemFamilyType.FlexCommunication:
+            case SystemFamilyType.Duct or SystemFamilyType.FlexDuct:
                 await SetDuctOrFlexDuctSize(elementId, size);
                 break;
         }
@@ -920,13 +920,13 @@ internal static class SystemFamilyHelper
     {
         switch (systemFamilyType)
         {
-            case SystemFamilyType.OuterTube:
+            case SystemFamilyType.Pipe:
                 return GetPipeType(document, familyTypeName) != null;
-            case SystemFamilyType.FlexOuterTube:
+            case SystemFamilyType.FlexPipe:
                 return GetFlexPipeType(document, familyTypeName) != null;
-            case SystemFamilyType.Communication:
+            case SystemFamilyType.Duct:
                 return GetDuctType(document, familyTypeName) != null;
-            case SystemFamilyType.FlexCommunication:
+            case SystemFamilyType.FlexDuct:
                 return GetFlexDuctType(document, familyTypeName) != null;
         }
 

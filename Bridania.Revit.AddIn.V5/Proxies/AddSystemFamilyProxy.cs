@@ -28,25 +28,25 @@ namespace Bridania.Revit.AddIn.V5.Proxies
             string result = string.Empty;
             switch (dto.FamilyCategory)
             {
-                case SystemFamilyType.PIPE:
+                case SystemFamilyType.Pipe:
                     status = ProxyHelper.GetResultStatus(SystemFamilyHelper.CreatePipeTypes(uIApplication, dto));
                     result = JsonSerializer.Serialize(status);
                     break;
-                case SystemFamilyType.FLEX_PIPE:
+                case SystemFamilyType.FlexPipe:
                     status = ProxyHelper.GetResultStatus(SystemFamilyHelper.CreateFlexPipeTypes(uIApplication, dto));
                     result = JsonSerializer.Serialize(status);
                     break;
-                case SystemFamilyType.DUCT:
+                case SystemFamilyType.Duct:
                     status = ProxyHelper.GetResultStatus(SystemFamilyHelper.CreateDuctTypes(uIApplication, dto));
                     result = JsonSerializer.Serialize(status);
                     break;
-                case SystemFamilyType.FLEX_DUCT:
+                case SystemFamilyType.FlexDuct:
                     status = ProxyHelper.GetResultStatus(SystemFamilyHelper.CreateFlexDuctTypes(uIApplication, dto));
                     result = JsonSerializer.Serialize(status);
                     break;
             }
 
-            if (status.Status == ResultStatusFlag.SUCCESS)
+            if (status.Status == ResultStatusFlag.Success)
             {
                 window.Close();
                 await SystemFamilyHelper.PlaceType(uIApplication, dto);
