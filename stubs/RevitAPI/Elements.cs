@@ -8,7 +8,7 @@
 //   DuctInsulationType(), InsulationLiningBase(ElementId hostElementId);
 //   Element.AddParameter(name, storageType, value, builtInParameter, isReadOnly) (see Parameters.cs);
 //   Connector.ConnectTo(Connector) (a Revit member) to join two connectors (MEPCurves and MEPModels have two connectors each).
-// Also declared for the project's new helpers (ElementHelper.GetLogicalOrFilter; not first-commit files), as in Revit:
+// Also declared for the project's ElementHelper.GetLogicalOrFilter, as in Revit:
 //   FlexPipe(), PipeInsulation(ElementId host) (Plumbing); Duct(), FlexDuct(), DuctInsulation(ElementId host) (Mechanical).
 // Default categories when Document.Add is given none: Level, Group/GroupType, AssemblyInstance/AssemblyType, ViewSheet,
 // Pipe/FlexPipe/Duct/FlexDuct and their types (their curve category), insulations and insulation types.

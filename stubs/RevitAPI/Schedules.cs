@@ -1,5 +1,5 @@
 // Stand-in for Autodesk Revit API (not Revit): in-memory schedules, for running the add-in without Revit.
-// Declared for the project's ScheduleHelper and AssemblyHelper (not first-commit files), as in Revit: ViewSchedule.CreateSchedule
+// Declared for the project's ScheduleHelper and AssemblyHelper, as in Revit: ViewSchedule.CreateSchedule
 // (named "<category> Schedule", or "Multi-Category Schedule" for InvalidElementId, numbered " 2", " 3", ... when taken) and
 // .Definition, ScheduleDefinition.AddField(ScheduleFieldType, parameterId)/AddFilter, ScheduleField.FieldId/IsHidden,
 // ScheduleFieldId, ScheduleFilter(fieldId, ScheduleFilterType, string), ScheduleFieldType.Instance, ScheduleFilterType.Equal

@@ -4,9 +4,9 @@
 //   new UIApplication(Application) with a settable ActiveUIDocument; new UIControlledApplication(UIApplication) (it shares
 //   the UIApplication's ribbon); new UIDocument(Document); new ExternalCommandData(); new ElementSet();
 //   PushButton.AssemblyName / ClassName (the command a button names, as in Revit).
-// Also declared for the add-in's SelectionChangedWatcher (not a first-commit file): UIControlledApplication.Idling and
+// Also declared for the add-in's SelectionChangedWatcher: UIControlledApplication.Idling and
 // IdlingEventArgs; the stand-in raises Idling (sender: the UIApplication) after every Selection.SetElementIds.
-// And for DocumentHelper (not a first-commit file): TaskDialogCommonButtons.Yes/No and TaskDialogResult.Yes/No.
+// And for DocumentHelper: TaskDialogCommonButtons.Yes/No and TaskDialogResult.Yes/No.
 // CreateRibbonTab returns true (void in Revit): Menu.cs discards its result with `_ =`.
 // Setting UIDocument.ActiveView raises UIControlledApplication.ViewActivated. ShowElements and PostRequestForElementTypePlacement
 // do nothing here. Added for LoadFamilyHelper (Revit's members): UIDocument.PromptForFamilyInstancePlacement(FamilySymbol)

@@ -1,4 +1,5 @@
-// The pieces of the generated Refit classes that the committed generated files lack, written in their style.
+// Pieces of the generated Refit classes, in their style: the IBomScheduleApi, IBomScanPerformanceLogApi, IDefaultParametersApi
+// and IBomStockApi clients, the type parameters of the IBomScanApi client and the IFavoriteListApi client's constructor.
 namespace Refit.Implementation
 {
     using global::Bridania.Revit.Api.Integration;
